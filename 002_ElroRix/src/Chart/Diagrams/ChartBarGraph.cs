@@ -1,0 +1,79 @@
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace ElroRix.Chart.Diagrams
+{
+    public partial class ChartBarGraph : ChartBase
+    {
+        private float m_fX = 0.0F;
+        private float m_fY = 0.0F;
+        private float m_fBarWidth = 0.9F;
+        /// <summary>
+        /// Default empty rectangle until set, so painting and hit testing act on a zero-size area
+        /// at the origin.
+        /// </summary>
+        private Rectangle m_oBarRect;
+
+        public ChartBarGraph()
+        {
+            FillBrush = Brushes.Orange;
+        }
+
+        public ChartBarGraph(float x, float y)
+        {
+            FillBrush = Brushes.Orange;
+            m_fX = x;
+            m_fY = y;
+        }
+
+        public ChartBarGraph(float x, float y, Brush br)
+        {
+            FillBrush = br;
+            m_fX = x;
+            m_fY = y;
+        }
+
+        public float Y
+        {
+            get { return m_fY; }
+            set { m_fY = value; }
+        }
+
+        public float X
+        {
+            get { return m_fX; }
+            set { m_fX = value; }
+        }
+
+        /// <summary>
+        /// The default 0.9 suggests a fraction of one scale step rather than a percentage.
+        /// </summary>
+        public float BarWidthPercence
+        {
+            get { return m_fBarWidth; }
+            set
+            {
+                m_fBarWidth = value;
+                // Re-running the scaler hook keeps the cached bar rectangle in step with the new
+                // width.
+                InternalScalerUpdated();
+            }
+        }
+
+        protected override void InternalPaintIt(PaintEventArgs e)
+        {
+            e.Graphics.FillRectangle(FillBrush, m_oBarRect);
+            e.Graphics.DrawRectangle(Pen, m_oBarRect);
+        }
+
+        protected override bool InternalHitTest(MouseEventArgs e)
+        {
+            return HitTestHotSpotRect(m_oBarRect, e);
+        }
+
+        public override string GetHint()
+        {
+            return "BarGrapf";
+        }
+    }
+}

@@ -1,0 +1,176 @@
+using System;
+using System.Drawing;
+using System.Collections;
+using System.ComponentModel;
+using System.Windows.Forms;
+using ElroRix.SingleGrafBar;
+
+namespace ElroRix
+{
+	/// <summary>
+	/// Summary description for ctlMultiGrafBar.
+	/// </summary>
+	public class ctlMultiGrafBar : ctlLegendBase
+	{
+		private System.ComponentModel.IContainer components = null;
+
+		protected decimal m_iCanvasMax;
+		protected decimal m_iCanvasMin;
+
+		protected ArrayList m_SectionNames = new ArrayList();
+		protected ArrayList m_SingleBars = new ArrayList();
+
+
+		#region Public Methods
+		public void CanvasInit(ArrayList SectionNames)
+		{
+			m_SectionNames.Clear();
+			// Clears the previous list before replacing it. If the same list is passed in again,
+			// it is emptied and no bars are created.
+			m_SectionNames = SectionNames;
+			CreateBarControls();
+		}
+
+
+		public void ValueRangesSet(decimal dValLower, decimal dValHigher) 
+		{
+			m_iCanvasMin = dValLower;
+			m_iCanvasMax = dValHigher;
+			ResizeControls();
+		}
+
+		public void SetValues(int[] arrValues)
+		{
+			// Expects at least one value per bar; a shorter array throws.
+			for( int i = 0; i<m_SingleBars.Count;i++)
+			{
+				ctlSingleGrafBar sgb1 = (ctlSingleGrafBar)m_SingleBars[i];
+				sgb1.BarValueHigher = (decimal)arrValues[i];
+			}
+		}
+		#endregion
+		public ctlMultiGrafBar()
+		{
+			// This call is required by the Windows.Forms Designer.
+			InitializeComponent();
+		}
+
+		/// <summary> 
+		/// Clean up any resources being used.
+		/// </summary>
+		protected override void Dispose( bool disposing )
+		{
+			if( disposing )
+			{
+				if (components != null) 
+				{
+					components.Dispose();
+				}
+			}
+			base.Dispose( disposing );
+		}
+
+		#region Component Designer generated code
+		/// <summary> 
+		/// Required method for Designer support - do not modify 
+		/// the contents of this method with the code editor.
+		/// </summary>
+		private void InitializeComponent()
+		{
+			// 
+			// ctlMultiGrafBar
+			// 
+			this.Name = "ctlMultiGrafBar";
+			this.Size = new System.Drawing.Size(528, 208);
+			this.Resize += new System.EventHandler(this.ctlMultiGrafBar_Resize);
+			this.Load += new System.EventHandler(this.ctlMultiGrafBar_Load);
+			this.Paint += new System.Windows.Forms.PaintEventHandler(this.ctlMultiGrafBar_Paint);
+
+		}
+		#endregion
+
+		private void ctlMultiGrafBar_Load(object sender, System.EventArgs e)
+		{
+
+		}
+
+		protected  void CreateBarControls()
+		{
+
+			if(m_SectionNames.Count ==0)
+				return;
+
+			// Old bar controls are removed from the list but stay in Controls.
+			m_SingleBars.Clear();
+			for(int i=0;i<m_SectionNames.Count;i++)
+			{
+				ctlSingleGrafBar sgb1 = new ctlSingleGrafBar();
+				sgb1.CtlOrientation = eCtlOrientation.eVertical;
+				sgb1.BarWidthPercence = 80;
+				// Only the outer bars draw their outer edge line, so adjacent bars do not double
+				// the separator.
+				sgb1.DrawEdgeBeforeLine = (0==i)?true:false;
+				sgb1.DrawEdgeAfterLine = (i==m_SectionNames.Count-1)?true:false;
+				sgb1.CanvasCenterLine = false;
+				m_SingleBars.Add(sgb1);
+				Controls.Add(sgb1);
+			}
+			ResizeControls();
+		
+		}
+
+		protected void ResizeControls()
+		{
+			if (m_SingleBars.Count ==0 )
+				return;
+
+			Rectangle rec = GetCanvasClientRec();
+
+			// Integer split; the remainder pixels stay empty at the right. Example: 528/5 gives
+			// 105 each, leaving 3.
+			int iWidth = rec.Width / m_SingleBars.Count ;
+
+			for(int i=0;i<m_SingleBars.Count;i++)
+			{
+				ctlSingleGrafBar sgb1 = (ctlSingleGrafBar)m_SingleBars[i];
+				sgb1.CanvasValueMax= m_iCanvasMax;
+				sgb1.CanvasValueMin = m_iCanvasMin;
+				sgb1.Width = iWidth ;
+				sgb1.Left = iWidth *i ;
+				sgb1.Height = rec.Height   ;
+				sgb1.LegendText = (string)m_SectionNames[i];
+			}
+		}
+
+		private void ctlMultiGrafBar_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
+		{
+			DoPaint(e);
+
+			if(m_SingleBars.Count ==0 )
+				return;
+
+			Rectangle rec = GetCanvasClientRec();
+
+			// Repeats the layout from ResizeControls on each paint so the bars follow the legend
+			// band; range and text are not reapplied here.
+			int iWidth = rec.Width / m_SingleBars.Count ;
+
+			for(int i=0;i<m_SingleBars.Count;i++)
+			{
+				ctlSingleGrafBar sgb1 = (ctlSingleGrafBar)m_SingleBars[i];
+				sgb1.Width = iWidth ;
+				sgb1.Left = iWidth *i  ;
+				sgb1.Height = rec.Height ;
+				sgb1.Invalidate();
+			}
+			DoPaint(e);
+		}
+
+		private void ctlMultiGrafBar_Resize(object sender, System.EventArgs e)
+		{
+				
+			ResizeControls();
+			this.Invalidate();
+		}
+	}
+}
