@@ -34,7 +34,7 @@ namespace VellaZa
 				bool b = false;
 				if(m_oArr.Count > 0)
 				{
-					if(m_iCurr > 0 || m_iCurr == -1)
+					if(m_iCurr > 0 || (m_iCurr == -1 && m_oArr.Count > 1))
 						b = true;
 				}
 				return b;
@@ -44,8 +44,8 @@ namespace VellaZa
 		public object NavigateBack()
 		{
 			if(m_iCurr == -1)
-				m_iCurr = m_oArr.Count;
-			if(m_iCurr > 1)
+				m_iCurr = m_oArr.Count - 1;
+			if(m_iCurr > 0)
 			{
 				m_iCurr--;
 				return m_oArr[m_iCurr];

@@ -9,7 +9,6 @@ using System.Text;
 using GenericsLib;
 using GenericsLib.Bases;
 using GenericsLib.Doc;
-using GenericsLib.Files;
 using GenericsLib.Func;
 
 using GenericsLib.ExceptionHelper;

@@ -6,8 +6,6 @@ using GenericsLib.UIControls.CmdBar.UserInterface;
 
 namespace GenericsLib.Func
 {
-	public delegate void LoadRecentFileEventHandler(string sLoad);
-
 	/// <summary>
 	/// Files are equal when their file names match exactly (case-sensitive), ignoring DisplayText.
 	/// </summary>
@@ -104,7 +102,10 @@ namespace GenericsLib.Func
 		{
 			RecentFile rf = (RecentFile)m_RecFiles.ElementFindEqual(new RecentFile(sFileName));
 			if (rf != null)
+			{
+				RemoveItemFromParentMenu(rf);
 				m_RecFiles.Remove(rf);
+			}
 		}
 		public void AddFile(string sFileName)
 		{
@@ -123,15 +124,12 @@ namespace GenericsLib.Func
 				m_RecFiles.ElementMoveFirst(rf);
 			}
 
-			// Trims the list so at most MaxFiles + 1 entries remain; with MaxFiles 4 an added
-			// sixth file drops the oldest.
-			for (int i = 0; i < m_RecFiles.Count; i++)
+			// Trims the list so at most MaxFiles entries remain; with MaxFiles 4 an added
+			// fifth file drops the oldest.
+			while (m_RecFiles.Count > MaxFiles)
 			{
-				if (i > MaxFiles)
-				{
-					RemoveItemFromParentMenu((RecentFile)m_RecFiles[MaxFiles+1]);
-					m_RecFiles.RemoveAt(MaxFiles+1);
-				}
+				RemoveItemFromParentMenu((RecentFile)m_RecFiles[MaxFiles]);
+				m_RecFiles.RemoveAt(MaxFiles);
 			}
 
 			// Repopulate Menu

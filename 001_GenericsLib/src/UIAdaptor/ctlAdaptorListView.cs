@@ -148,6 +148,9 @@ namespace GenericsLib.UIAdaptor
 					if(! ra.UseDefaultColor)
 						item.BackColor = ra.Color;
 				}
+				// A reused row drops its old cells, so it shows the current values only.
+				while(item.SubItems.Count > 1)
+					item.SubItems.RemoveAt(1);
 				ListViewAddSubItems(item, ada);
 			}
 			this.ResumeLayout();

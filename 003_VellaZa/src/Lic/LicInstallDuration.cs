@@ -17,6 +17,7 @@ namespace VellaZa.Lic
         public int Minutes 
         { 
             get { return m_oValidSpan.Minutes; } 
+            set { m_oValidSpan = new TimeSpan(Days, Hours, value, m_oValidSpan.Seconds); }
         }
         /// <summary>
         /// Internal use only
@@ -24,6 +25,7 @@ namespace VellaZa.Lic
         public int Hours
         {
             get { return m_oValidSpan.Hours; }
+            set { m_oValidSpan = new TimeSpan(Days, value, Minutes, m_oValidSpan.Seconds); }
         }
         /// <summary>
         /// Internal use only
@@ -31,6 +33,7 @@ namespace VellaZa.Lic
         public int Days
         {
             get { return m_oValidSpan.Days; }
+            set { m_oValidSpan = new TimeSpan(value, Hours, Minutes, m_oValidSpan.Seconds); }
         }
         [XmlIgnore]
         public TimeSpan TimeSpan

@@ -108,7 +108,7 @@ namespace VellaZa.Shareware
 			{
 				Random rand = new Random((int)DateTime.Now.Ticks);
 				int i = rand.Next(0, 10000);
-				res = res + "?UID=" + i.ToString();
+				res = res + "&UID=" + i.ToString();
 			}
 
 			return res;

@@ -4,7 +4,6 @@ using GenericsLib.UIControls;
 using GenericsLib.UIControls.CmdBar;
 using GenericsLib.UIControls.CmdBar.UserInterface;
 using VellaZa.LicManager;
-using VellaZa.Wizzard;
 using TeachersFriend.Controls.wizPrintBias;
 using TeachersFriend.LicProxy.RegWizzard;
 using TeachersFriend.Controls.ppPreferences;

@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using TeachersFriend.GradeManager.UI;
 using TeachersFriend.WCardManager.UI;
 using GenericsLib;
-using GenericsLib.UI.Forms.WaitScreen;
-using GenericsLib.UIControls.Common;
 namespace TeachersFriend.Controls
 {
 	/// <summary>

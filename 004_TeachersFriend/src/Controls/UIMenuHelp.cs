@@ -8,7 +8,6 @@ using GenericsLib.UI.Forms;
 using GenericsLib.UI.Forms.TipOfTheDay;
 using GenericsLib.UI.Forms.ChangeLog;
 using TeachersFriend.LicProxy;
-using GenericsLib.UIControls.Common;
 namespace TeachersFriend.Controls
 {
 	/// <summary>

@@ -2,8 +2,6 @@ using System;
 using System.Windows.Forms;
 using GenericsLib.UIControls;
 using GenericsLib.UIControls.CmdBar.UserInterface;
-using GenericsLib.UI.Forms.SplashScreen;
-using GenericsLib.UIControls.Common;
 namespace TeachersFriend.Controls
 {
 	/// <summary>

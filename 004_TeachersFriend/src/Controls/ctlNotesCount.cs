@@ -6,22 +6,15 @@ using GenericsLib;
 using GenericsLib.UIControls;
 using GenericsLib.UIControls.CmdBar.UserInterface;
 using VellaZa.LicManager;
-using VellaZa.Wizzard;
 using TeachersFriend.Controls;
 using TeachersFriend.WCardManager;
-using TeachersFriend.WCardManager.ImportExport;
 using System.Collections.Generic;
 using GenericsLib.UIAdaptor;
 using TeachersFriend.Controls.wizPrintBias;
 using TeachersFriend.LicProxy.RegWizzard;
 using TeachersFriend.Controls.ppPreferences;
-using GenericsLib.Props;
-using GenericsLib.UI.Wizzard;
-using GenericsLib.Props.Classes;
 using GenericsLib.UI.Forms;
-using GenericsLib.UIHelpers;
 using ElroRix;
-using VellaZa._System.SerNumIBL;
 
 namespace TeachersFriend.Controls
 {

@@ -1,4 +1,3 @@
-using GenericsLib.TypeExt;
 using GenericsLib.UIAdaptor;
 using System.Xml.Serialization;
 

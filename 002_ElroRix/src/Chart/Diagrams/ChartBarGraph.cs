@@ -60,6 +60,20 @@ namespace ElroRix.Chart.Diagrams
             }
         }
 
+        /// <summary>
+        /// The bar stands on the base line, BarWidthPercence of one scale step wide and centred
+        /// on X.
+        /// </summary>
+        protected override void InternalScalerUpdated()
+        {
+            if (ChartScaler == null)
+                return;
+            int iWidth = (int) ChartScaler.AdjustWidth(m_fBarWidth);
+            int iLeft = (int) ChartScaler.AdjustLeft(m_fX) - iWidth/2;
+            int iTop = (int) ChartScaler.AdjustTop(m_fY);
+            m_oBarRect = new Rectangle(iLeft, iTop, iWidth, ChartScaler.PaintingArea.Height - iTop);
+        }
+
         protected override void InternalPaintIt(PaintEventArgs e)
         {
             e.Graphics.FillRectangle(FillBrush, m_oBarRect);

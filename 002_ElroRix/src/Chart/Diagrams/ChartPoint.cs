@@ -76,6 +76,18 @@ namespace ElroRix.Chart.Diagrams
             set { m_fX = value; }
         }
 
+        /// <summary>
+        /// The pixel position and the hot spot, Size wide and centred on the point.
+        /// </summary>
+        protected override void InternalScalerUpdated()
+        {
+            if (ChartScaler == null)
+                return;
+            m_iRealX = (int) ChartScaler.AdjustLeft(m_fX);
+            m_iRealY = (int) ChartScaler.AdjustTop(m_fY);
+            m_oHotSpotRect = new Rectangle(m_iRealX - m_iSize/2, m_iRealY - m_iSize/2, m_iSize, m_iSize);
+        }
+
         protected override void InternalPaintIt(PaintEventArgs e)
         {
             Rectangle r = m_oHotSpotRect;

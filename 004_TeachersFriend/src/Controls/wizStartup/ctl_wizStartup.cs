@@ -6,11 +6,9 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 
 using GenericsLib;
-using GenericsLib.Dlg;
 using GenericsLib.Func;
 using TeachersFriend.WCardManager;
 using TeachersFriend.Controls;
-using TeachersFriend.Licensing;
 
 namespace TeachersFriend.Controls.wizStartup
 {

@@ -5,7 +5,6 @@ using System.Collections;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using GenericsLib.SchoolSpecific;
 
 using TeachersFriend;
 using TeachersFriend.Controls;

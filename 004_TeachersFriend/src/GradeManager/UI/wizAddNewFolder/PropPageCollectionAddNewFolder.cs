@@ -1,5 +1,4 @@
-using GenericsLib.UI.Forms.WizardPage;
-using GenericsLib.UIControls.Common;
+using TeachersFriend;
 namespace TeachersFriend.GradeManager.UI.wizAddNewFolder
 {
 	/// <summary>
@@ -41,7 +40,7 @@ namespace TeachersFriend.GradeManager.UI.wizAddNewFolder
 			this.PropPageAdd(pa);
 		}
 
-		public override void FinalValidate(GenericsLib.UI.Forms.WizardPage.PropertyCollection.FinalValidateEventArgs fvea)
+		public override void FinalValidate(TeachersFriend.PropertyCollection.FinalValidateEventArgs fvea)
 		{
 			// No cross-page check is done; the only input rule is the title check on the page,
 			// which keeps the wizard from finishing with an empty title.

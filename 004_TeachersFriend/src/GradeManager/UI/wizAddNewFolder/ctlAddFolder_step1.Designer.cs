@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using GenericsLib.UI.Forms.WizardPage;
+using TeachersFriend;
 namespace TeachersFriend.GradeManager.UI.wizAddNewFolder
 {
 	/// <summary>

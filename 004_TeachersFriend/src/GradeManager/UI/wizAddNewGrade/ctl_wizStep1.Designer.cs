@@ -2,8 +2,7 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using GenericsLib.UI.Forms.WizardPage;
-using TeachersFriend.GradeManager.Data;
+using TeachersFriend;
 namespace TeachersFriend.GradeManager.UI.wizAddNewGrade
 {
 	/// <summary>

@@ -4,7 +4,6 @@ using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using fxLib.Collections;
 using System.Diagnostics;
 using ElroRix.BarGraf;
 

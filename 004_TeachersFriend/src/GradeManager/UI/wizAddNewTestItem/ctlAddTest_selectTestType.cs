@@ -3,7 +3,6 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using fxLib.Collections;
 
 namespace TeachersFriend.GradeManager.UI.wizAddNewTestItem
 {
