@@ -108,7 +108,7 @@ namespace TeachersFriend.GradeManager
 			for(int i=0; i<6; i++)
 			{
 				NoteStep ns = this.NoteStepGet(i);
-				decimal dFrom = AnyValue2ValidPointStep(ti, dLastPoints - dPtsPerNote);
+				decimal dFrom = AnyValue2ValidPointStep(ti, ti.PointsMax - dPtsPerNote * (i + 1));
 				ns.ToPoints = dLastPoints;
 
 				if (dFrom < (decimal)0)

@@ -60,7 +60,7 @@ namespace TeachersFriend.GradeManager
 			for(int i=0; i<5; i++)
 			{
 				NoteStep nsCur = nk.NoteStepGet(i);
-				decimal dPtP = 100 / dPtsMax * nsCur.FromPoints;
+				decimal dPtP = 100 * nsCur.FromPoints / dPtsMax;
 				this.m_iPercentFrom.Add((int)dPtP);
 
 				System.Text.StringBuilder sb = new System.Text.StringBuilder();
@@ -124,10 +124,10 @@ namespace TeachersFriend.GradeManager
 		{return "TeachersMate Notenschlüssel-Datei";}
 
 		protected override string InternalGetFileExtension()
-		{return ".tmn";}
+		{return "*.tmn";}
 
 		protected override string InternalGetDefaultFileName()
-		{return "*.tmn";}
+		{return ".tmn";}
 
 		protected override object InternalGetObject2Save()
 		{

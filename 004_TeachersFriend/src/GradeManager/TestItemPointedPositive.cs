@@ -172,11 +172,13 @@ namespace TeachersFriend.GradeManager
 		}
 
 		/// <summary>
-		/// Exercise back links are not serialized, so they are set again after loading.
+		/// Exercise and note key back links are not serialized, so they are set again after
+		/// loading.
 		/// </summary>
 		protected override void InternalReInitObjectTree()
 		{
 			base.InternalReInitObjectTree ();
+			m_oNoteKey.TestItemPointedPositive = this;
 			foreach (Exercise ex in m_lstExercises)
 				ex.TestItemPointedPositive = this;
 		}

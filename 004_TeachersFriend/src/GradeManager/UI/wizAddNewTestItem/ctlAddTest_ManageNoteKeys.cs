@@ -417,7 +417,7 @@ namespace TeachersFriend.GradeManager.UI.wizAddNewTestItem
 					TextBox tbPercent = (TextBox)m_lstTBPercent[i] ;
 					// Truncates toward zero. Example: PointsMax 30, from 25 gives 83 %. PointsMax
 					// 0 throws DivideByZeroException.
-					int percent = (int)( 100M/ m_ti_pp.PointsMax * ns.FromPoints ) ;
+					int percent = (int)( 100M * ns.FromPoints / m_ti_pp.PointsMax ) ;
 					tbPercent.Text = percent.ToString() + " %" ;
 				}
 				UpdateBarGrafs() ;
@@ -477,7 +477,7 @@ namespace TeachersFriend.GradeManager.UI.wizAddNewTestItem
 				// overlap nor leave gaps. This sets off its ValueChanged in turn.
 				nudBefore.Value = dThisToDn + m_ti_pp.PointStep ;
 				TextBox tbPercent = (TextBox)m_lstTBPercent[iFromLineNumber-1] ;
-				int percent = (int)( 100M/ m_ti_pp.PointsMax * nudBefore.Value ) ;
+				int percent = (int)( 100M * nudBefore.Value / m_ti_pp.PointsMax ) ;
 				tbPercent.Text = percent.ToString() + " %" ;
 			}
 
@@ -502,7 +502,7 @@ namespace TeachersFriend.GradeManager.UI.wizAddNewTestItem
 					this.GetTextBox( iFromLineNumber ).Text = dNumUpDn.ToString() ;
 				}
 				TextBox tbPercent = (TextBox)m_lstTBPercent[iFromLineNumber] ;
-				int percent = (int)( 100M/ m_ti_pp.PointsMax * dNumUpDn ) ;
+				int percent = (int)( 100M * dNumUpDn / m_ti_pp.PointsMax ) ;
 				tbPercent.Text = percent.ToString() + " %" ;
 			}
 			UpdateBarGrafs() ;
