@@ -226,7 +226,7 @@ namespace TeachersFriend
 			// Was that type file known?
 			if (!bFileKnown) {
 				frmException frmE = new frmException();
-				frmE.ShowDialog_NoDetails( eDlgErrorType.eErrorOkOnly,
+				frmE.ShowDialog_NoDetails( eDlgErrorType.eFatal,
 					"Die Datei konnte nicht geöffnet werden.\r\nDer Typ ist unbekannt.\r\n" + sFileName
 					);
 			}
@@ -502,7 +502,7 @@ namespace TeachersFriend
 				}
 			catch(Exception ex) {
 				frmCLRExceptionTree frm = new frmCLRExceptionTree("Fehler", ex);
-				frm.ShowDialog_NoDetails(GenericsLib.ExceptionHelper.eDlgErrorType.eErrorOkOnly, "Fehler beim Programmstart\r\n" + Environment.CommandLine);
+				frm.ShowDialog_NoDetails(GenericsLib.ExceptionHelper.eDlgErrorType.eFatal, "Fehler beim Programmstart\r\n" + Environment.CommandLine);
 				
 			}
 

@@ -88,6 +88,7 @@ namespace TeachersFriend
 		/// order to take effect on the propertycollection.
 		/// </summary>
 		virtual protected void InternalOnWizzardFinished() {
+			m_PropertyPageCollection.SetFinished();
 		}
 
 		/// <summary>
@@ -110,7 +111,7 @@ namespace TeachersFriend
 				else {
 					if (e.InformUser) {
 						frmException frmE = new frmException();
-						frmE.DlgErrorType = eDlgErrorType.eErrorOkOnly;
+						frmE.DlgErrorType = eDlgErrorType.eFatal;
 						frmE.DlgDetailButtonEnabled = false;
 						// An empty info text falls back to the generic "input incomplete" message.
 						if (e.InformUserInfoText == "") {

@@ -73,7 +73,6 @@ namespace TeachersFriend
 			// 
 			this.btnOK.AccessibleRole = System.Windows.Forms.AccessibleRole.None;
 			this.btnOK.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-			this.btnOK.DialogResult = System.Windows.Forms.DialogResult.Cancel;
 			this.btnOK.Location = new System.Drawing.Point(352, 352);
 			this.btnOK.Name = "btnOK";
 			this.btnOK.Size = new System.Drawing.Size(96, 24);
@@ -122,6 +121,7 @@ namespace TeachersFriend
 			// This must run before the form loads, because Load shows page 0. With an empty
 			// collection there is no entry at index 0, and the ArrayList indexer throws.
 			m_PropertyPageCollection = PropPageCollection;
+			m_PropertyPageCollection.BeginShow(eWizMode.ePropPageMode);
 
 			foreach (ctl_wizBasePage i in m_PropertyPageCollection.PropertyPages) {
 				AddWizPage(i);
@@ -165,6 +165,9 @@ namespace TeachersFriend
 						
 			// Show 'em page...
 			m_oCurrentPageControl = (ctl_wizBasePage)m_oPages[iPageID];		
+			m_iCurrentPageIdx = iPageID;
+			if (this.tabCtl.SelectedIndex != iPageID)
+				this.tabCtl.SelectedIndex = iPageID;
 
 			TabPage t = this.tabCtl.TabPages[iPageID];
 			// Only one page control is attached at a time. The target tab is emptied before the
@@ -195,7 +198,8 @@ namespace TeachersFriend
 
 		private void tabCtl_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
-			ShowPage(tabCtl.SelectedTab.TabIndex);
+			if (tabCtl.SelectedIndex != m_iCurrentPageIdx)
+				ShowPage(tabCtl.SelectedIndex);
 		}
 
 		private void tabCtl_TabIndexChanged(object sender, System.EventArgs e)

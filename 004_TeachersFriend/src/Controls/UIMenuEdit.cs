@@ -35,8 +35,8 @@ namespace TeachersFriend.Controls
             // Toolbar-only separator: it splits these buttons from whatever the toolbar already
             // holds, while the edit menu itself starts without one.
             this.MenuAddSeperator(false, true);
-            this.m_mnuEdit_Copy = this.MenuAndToolItemAdd(new CommandBarButton(Images.Copy, "Kopieren", new System.EventHandler(this.cmdGenericCopyText), Keys.Control | Keys.W));
-            this.m_mnuEdit_Paste = this.MenuAndToolItemAdd(new CommandBarButton(Images.Paste, "Einfügen", new System.EventHandler(this.cmdGenericPasteText), Keys.Control | Keys.W));
+            this.m_mnuEdit_Copy = this.MenuAndToolItemAdd(new CommandBarButton(Images.Copy, "Kopieren", new System.EventHandler(this.cmdGenericCopyText), Keys.Control | Keys.C));
+            this.m_mnuEdit_Paste = this.MenuAndToolItemAdd(new CommandBarButton(Images.Paste, "Einfügen", new System.EventHandler(this.cmdGenericPasteText), Keys.Control | Keys.V));
             this.m_mnuEdit_Delete = this.MenuAndToolItemAdd(new CommandBarButton(Images.Delete, "Löschen", new System.EventHandler(this.cmdDeleteWordCard), Keys.Delete));
 
             this.MenuAddSeperator(true, true);

@@ -116,7 +116,7 @@ namespace TeachersFriend.Controls
                 if (!pgc.WizzardCanceled)
                 {
                     // Any other choice in the startup wizard is ignored here.
-                    if (pgc.eDoWhat == Controls.wizStartup.eStartupEnum.eNewGradeArchiv)
+                    if (pgc.eDoWhat == Controls.wizStartup.eStartupEnum.eNewGrade)
                         FrameForm.cmdNewGrade(null, null);
                     if (pgc.eDoWhat == Controls.wizStartup.eStartupEnum.eNewWCard)
                         FrameForm.cmdNewWordCard(null, null);

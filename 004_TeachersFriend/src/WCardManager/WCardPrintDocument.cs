@@ -166,13 +166,12 @@ namespace TeachersFriend.WCardManager
             
         }
 
-        /// <summary>
-        /// Only the left and right offsets are copied; top and bottom start at zero in the copy.
-        /// </summary>
         public PrintBias(PrintBias oCopyFrom)
         {
             this.m_DeltaRight=oCopyFrom.DeltaRight;
             this.m_DeltaLeft = oCopyFrom.DeltaLeft;
+            this.m_DeltaTop = oCopyFrom.DeltaTop;
+            this.m_DeltaBottom = oCopyFrom.DeltaBottom;
         }
 
         public static int HundredthsOfInch2MM(int iHundredthsOfInch)
@@ -262,8 +261,11 @@ namespace TeachersFriend.WCardManager
     public class WCardPrintDocument : PrintDocument
     {
         private WCardFolder m_oItems2Print;
+        public WCardFolder Items2Print
+        {
+            set { m_oItems2Print = value; }
+        }
 
-        
         private Font printFont;
 
         private Rectangle m_oCardSize;

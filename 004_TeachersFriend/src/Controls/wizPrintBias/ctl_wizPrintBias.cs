@@ -85,17 +85,16 @@ namespace TeachersFriend.Controls.wizPrintBias
             this.txtInfo.Size = new System.Drawing.Size(408, 128);
             this.txtInfo.TabIndex = 20;
             this.txtInfo.TabStop = false;
-            this.txtInfo.Text = "Um Ihren Drucker exakt einstellen zu können, muss eine Testseite gedruckt werden" +
-                ".\r\n\r\nZum Drucken der Testseite betätigen Sie die Schaltfläche \r\n\t\"Testseite zur" +
-                " Druckereinstellung jetzt drucken\"\r\n\r\nNachdem die Testseite gedruckt ist, müsse" +
-                "n sie die jeweiligen Rahmenabstände \r\nzum Blattrand eingeben.\r\n\r\nDies geschieh" +
-                "t auf der nächsten Seite dieses Assistenten.";
+            this.txtInfo.Text = "Ihre gemessenen Abstände wurden übernommen. Zur Kontrolle können Sie jetzt eine " +
+                "korrigierte Testseite drucken.\r\n\r\nDazu betätigen Sie die Schaltfläche \r\n\t\"Testseite zur" +
+                " Druckereinstellung jetzt drucken\"\r\n\r\nAuf der korrigierten Testseite sollten alle " +
+                "Rahmenabstände zum Blattrand 20 mm betragen.\r\n\r\nMit 'Fertigstellen' werden die " +
+                "Werte gespeichert.";
             // 
             // btnPrintBiasPage
             // 
             this.btnPrintBiasPage.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom 
                 | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnPrintBiasPage.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnPrintBiasPage.Location = new System.Drawing.Point(192, 240);
             this.btnPrintBiasPage.Name = "btnPrintBiasPage";
             this.btnPrintBiasPage.Size = new System.Drawing.Size(248, 24);
@@ -273,7 +272,6 @@ namespace TeachersFriend.Controls.wizPrintBias
             // 
             this.btnPrintBiasPage.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom 
                 | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnPrintBiasPage.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnPrintBiasPage.Location = new System.Drawing.Point(192, 240);
             this.btnPrintBiasPage.Name = "btnPrintBiasPage";
             this.btnPrintBiasPage.Size = new System.Drawing.Size(248, 24);

@@ -282,7 +282,7 @@ namespace TeachersFriend.GradeManager.UI
             // ctlMulti
             // 
             this.ctlMulti.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
-            this.ctlMulti.CtlOrientation = ElroRix.eCtlOrientation.Vertical;
+            this.ctlMulti.CtlOrientation = ElroRix.eCtlOrientation.eVertical;
             this.ctlMulti.LegendFontSize = 8.25F;
             this.ctlMulti.LegendText = "Notenverteilung";
             this.ctlMulti.Location = new System.Drawing.Point(488, 8);

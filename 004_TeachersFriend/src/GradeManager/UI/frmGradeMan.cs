@@ -12,8 +12,9 @@ namespace TeachersFriend.GradeManager.UI
 	using GenericsLib.UIControls;
 	using GenericsLib.Doc;
 	using GenericsLib.ExceptionHelper;
+	using TeachersFriend.Controls.wizStartup;
 
-	public class frmGradeMan : GenericsLib.UIControls.frmDocBase
+	public class frmGradeMan : TeachersFriend.frmDocBase
 	{
 		private System.ComponentModel.IContainer components;
 		private System.Windows.Forms.ImageList imageList1;
@@ -743,7 +744,7 @@ namespace TeachersFriend.GradeManager.UI
 				{
         	
 					frmException dlg = new frmException();
-					dlg.ShowDialog_NoDetails(eDlgErrorType.Information, "Es existieren bereits Prüfungen. \r\nDer/Die neue/neuen Schüler wurde bei diesen Prüfungen als 'Nicht teilgenommen' markiert.");
+					dlg.ShowDialog_NoDetails(eDlgErrorType.eOK, "Es existieren bereits Prüfungen. \r\nDer/Die neue/neuen Schüler wurde bei diesen Prüfungen als 'Nicht teilgenommen' markiert.");
     
 				}					
 				
@@ -1273,7 +1274,7 @@ namespace TeachersFriend.GradeManager.UI
 			catch(Exception ex)
 			{
 				frmCLRExceptionTree frm = new frmCLRExceptionTree("Unerwarteter Fehler beim Verschieben", ex);
-				frm.ShowDialog_Details(eDlgErrorType.Error, "Unerwarteteter Fehler beim Verschieben");
+				frm.ShowDialog_Details(eDlgErrorType.eFatal, "Unerwarteteter Fehler beim Verschieben");
 			}
 		}
 

@@ -244,7 +244,7 @@ namespace TeachersFriend.GradeManager.UI.wizAddNewPupilMultiple
 
 			if(g.TestItemCount > 0)
 			{
-				frmEx.ShowDialog_NoDetails(eDlgErrorType.eDlgWarning, "Es existieren bereits Prüfungen.\r\nDie importieren Schüler werden bei diesen Prüfungen als\r\n'NICHT TEILGENOMMEN' markiert.");
+				frmEx.ShowDialog_NoDetails(eDlgErrorType.eWarning, "Es existieren bereits Prüfungen.\r\nDie importieren Schüler werden bei diesen Prüfungen als\r\n'NICHT TEILGENOMMEN' markiert.");
 			}
 			System.Text.StringBuilder sbErrString = new System.Text.StringBuilder();
 			sbErrString.Append("Folgende Schüler konnten nicht importiert werden, da sie bereits existierten.");
@@ -271,9 +271,9 @@ namespace TeachersFriend.GradeManager.UI.wizAddNewPupilMultiple
 				}
 			}
 			if(!bRootError)
-				frmEx.ShowDialog_NoDetails(eDlgErrorType.eDlgWarning, sbErrString.ToString());
+				frmEx.ShowDialog_NoDetails(eDlgErrorType.eWarning, sbErrString.ToString());
 			// Always shown, including a count of 0.
-			frmEx.ShowDialog_NoDetails(eDlgErrorType.eDlgInformation, iImportedPups.ToString() + " Schülerdaten erfolgreich importiert");
+			frmEx.ShowDialog_NoDetails(eDlgErrorType.eOK, iImportedPups.ToString() + " Schülerdaten erfolgreich importiert");
 		}
 
 		private void lvwPups_ItemCheck(object sender, System.Windows.Forms.ItemCheckEventArgs e)

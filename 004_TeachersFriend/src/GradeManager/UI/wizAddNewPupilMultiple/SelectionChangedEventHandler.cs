@@ -1,0 +1,4 @@
+namespace TeachersFriend.GradeManager.UI.wizAddNewPupilMultiple
+{
+	public delegate void SelectionChangedEventHandler(object sender);
+}
