@@ -463,7 +463,10 @@ namespace TeachersFriend
 
 				// Check Exipration Date!
 				if (!m_oLicPool.ValidateShowNagScreen())
+				{
 					this.Close();
+					return;
+				}
 
 				// Get our CommandLine - to be able to open files!
 				string s = Environment.CommandLine.Substring(Application.StartupPath.Length);

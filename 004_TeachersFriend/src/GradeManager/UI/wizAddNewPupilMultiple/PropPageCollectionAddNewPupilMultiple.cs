@@ -17,7 +17,7 @@ namespace TeachersFriend.GradeManager.UI.wizAddNewPupilMultiple
         /// <summary>
         /// Raw lines shared by both pages: the first page writes them, the result page parses them.
         /// </summary>
-        public String[] m_RawStringData;
+        public String[] m_RawStringData = new String[0];
 
         ctlAddPupil_InsertMultipleResult m_ppResult;
 
