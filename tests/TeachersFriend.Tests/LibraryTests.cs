@@ -142,7 +142,10 @@ namespace TeachersFriend.Tests
             f.Show();
             top.ShowDropDown();
             Assert.Equal(1, drops);
+            top.HideDropDown();
             f.Close();
+            f.Dispose();
+            Application.DoEvents();
         }
 
         [Fact]
