@@ -45,6 +45,7 @@ namespace TeachersFriend.Tests
         {
             m_oTimer.Stop();
             m_oTimer.Dispose();
+            ThrowHandlerError();
         }
 
         private static Exception s_oLastError;

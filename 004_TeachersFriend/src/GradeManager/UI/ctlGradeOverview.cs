@@ -291,7 +291,7 @@ namespace TeachersFriend.GradeManager.UI
             if (adapActive == null)
                 return ;
 
-            this.GetGradeMan().RightPaneActivateByRightPaneType(new ctlPupilOverview(),
+            this.GetGradeMan().RightPaneActivateByRightPaneType(new ctlTestCollection(),
                                     this.m_GradeManDoc.Grade, null);
         }
 
@@ -305,7 +305,7 @@ namespace TeachersFriend.GradeManager.UI
             if (adapActive == null)
                 return;
 
-            this.GetGradeMan().RightPaneActivateByRightPaneType(new ctlTestCollection(),
+            this.GetGradeMan().RightPaneActivateByRightPaneType(new ctlPupilOverview(),
                 this.m_GradeManDoc.Grade, null);
         }
     }

@@ -143,6 +143,7 @@ namespace TeachersFriend.GradeManager.UI
 
 			{
 			StatisticsPupil oPupStats = new StatisticsPupil();
+			oPupStats.CreateFromPupil(m_oPupContainer.Pupil);
 			m_iGlobCount = 0;
 			lvwDetails.ListViewFill(m_adaRoot);
 			txtAverage.Text = oPupStats.AverageNote.GetAverageNoteString();

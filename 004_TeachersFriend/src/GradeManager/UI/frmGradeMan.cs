@@ -1060,7 +1060,7 @@ namespace TeachersFriend.GradeManager.UI
 				}
 				if (o is TestContainer)
 				{
-					session = "Soll die Prüfungskategorie '" + o.ToString() + "' und alle zugehörigen Prüfungen und " +
+					session = "Soll die Prüfungskategorie '" + ((TestContainer)o).Titel + "' und alle zugehörigen Prüfungen und " +
 						"Prüfungsergebnisse wirklich endgültig gelöscht werden?";
 					caption = "Prüfungskategorie löschen";
 				}

@@ -13,6 +13,7 @@ namespace TeachersFriend.GradeManager.UI
 		private System.Windows.Forms.TreeView tvwContainers;
 		private System.Windows.Forms.Button btnOK;
 		private System.Windows.Forms.Button btnCancel;
+		private TestContainer m_oTarget;
 
 		public frmSelectTestContainer()
 		{
@@ -25,6 +26,7 @@ namespace TeachersFriend.GradeManager.UI
 			TreeNode oRoot = AddContainer(tvwContainers.Nodes, g, g.GetDisplayText(), oIgnore);
 			tvwContainers.ExpandAll();
 			tvwContainers.SelectedNode = oRoot;
+			m_oTarget = g;
 		}
 
 		private TreeNode AddContainer(TreeNodeCollection nodes, TestContainer tc, string sText, TestContainer oIgnore)
@@ -42,17 +44,12 @@ namespace TeachersFriend.GradeManager.UI
 
 		public TestContainer TargetTestContainer
 		{
-			get
-			{
-				if (tvwContainers.SelectedNode == null)
-					return null;
-				return (TestContainer)tvwContainers.SelectedNode.Tag;
-			}
+			get { return m_oTarget; }
 		}
 
 		private void tvwContainers_AfterSelect(object sender, TreeViewEventArgs e)
 		{
-			btnOK.Enabled = e.Node != null;
+			m_oTarget = (TestContainer)e.Node.Tag;
 		}
 
 		#region Windows Form Designer generated code

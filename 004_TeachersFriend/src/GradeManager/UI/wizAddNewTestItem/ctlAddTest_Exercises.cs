@@ -42,6 +42,7 @@ namespace TeachersFriend.GradeManager.UI.wizAddNewTestItem
 			else
 			{
 				m_ti.PointStep = nudStep.Value;
+				AdaptNoteKey();
 			}
 		}
 
@@ -56,7 +57,7 @@ namespace TeachersFriend.GradeManager.UI.wizAddNewTestItem
 			}
 		}
 
-		public override void BeforePageLeave()
+		private void AdaptNoteKey()
 		{
 			if (m_ti.PointsMax == 0)
 				return;
@@ -68,6 +69,7 @@ namespace TeachersFriend.GradeManager.UI.wizAddNewTestItem
 			else if (m_ti.PointsMax == m_dPointsOnEnter)
 				return;
 			m_oKeyOnEnter.GetPointedNoteKey(m_ti);
+			m_dPointsOnEnter = m_ti.PointsMax;
 		}
 
 		public override bool PageDataValid()
