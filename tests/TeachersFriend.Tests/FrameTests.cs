@@ -1,0 +1,116 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml.Serialization;
+using GenericsLib.ExceptionHelper;
+using GenericsLib.UIControls.CmdBar.UserInterface;
+using TeachersFriend.GradeManager;
+using TeachersFriend.GradeManager.UI;
+using TeachersFriend.LicProxy;
+using TeachersFriend.WCardManager;
+using TeachersFriend.WCardManager.UI;
+using VellaZa.Lic;
+using Xunit;
+
+namespace TeachersFriend.Tests
+{
+    public class FrameTests
+    {
+        static string PoolFile { get { return Path.Combine(Application.StartupPath, "LicPool.lic"); } }
+
+        static string LicFile()
+        {
+            LicPool p = new LicPool();
+            p.Licenses.Add(LicensingTests.Duration("Importiert"));
+            string file = Path.Combine(Path.GetTempPath(), "neu.lic");
+            p.Save(file);
+            return file;
+        }
+
+        [Fact]
+        public void LicenceProxyRefusesWithoutUsableLicenceAndAddsLicFiles()
+        {
+            File.Delete(PoolFile);
+            TMLicProxy proxy = new TMLicProxy();
+            Assert.True(proxy.ValidateAndShowNagScreenAfterTime());
+            int nags = 0;
+            using (new UiDriver(d => { nags++; WindowTests.Answer(d, "No"); }))
+            {
+                Assert.False(proxy.ValidateShowNagScreen());
+                proxy.AddLicFile(LicFile());
+                Assert.Equal("Importiert", ((LicBase)LoadedPool().Licenses[0]).Description);
+                // an invalid licence is installed, but usable it is not
+                Assert.False(proxy.ValidateShowNagScreen());
+                Assert.True(((LicBase)LoadedPool().Licenses[0]).IsInstalled());
+                Assert.False(proxy.ValidateAndShowNagScreenAfterTime());
+            }
+            Assert.Equal(2, nags);
+            File.Delete(PoolFile);
+        }
+
+        static LicPool LoadedPool()
+        {
+            LicPool p = new LicPool();
+            p.Load();
+            return p;
+        }
+
+        [Fact]
+        public void StartWizardChoiceReachesFrameCommand()
+        {
+            frmFrame frame = UiDriver.Frame();
+            CommandBarItem newArchive = frame.MainMenu.ToolBar.Items.Cast<CommandBarItem>().First(i => i.Text == "Neues Archiv");
+            using (new UiDriver(d =>
+            {
+                if (LibraryTests.Find(d, "optNewWordCard") != null)
+                {
+                    UiDriver.Get<RadioButton>(d, "optNewWordCard").Checked = true;
+                    UiDriver.Click(d, "btnFinish");
+                }
+                else if (d is frmWizzardBase)
+                {
+                    UiDriver.Click(d, "btnNext");
+                    UiDriver.Get<TextBox>(d, "txtName").Text = "Englisch";
+                    UiDriver.Click(d, "btnFinish");
+                }
+            }))
+                newArchive.PerformClick();
+            frmWCardManager wc = Assert.IsType<frmWCardManager>(frame.MdiChildren.Single());
+            Assert.Equal("Englisch", wc.WCardFolder.Foldername);
+            Assert.True(wc.DocumentDirty);
+        }
+
+        [Fact]
+        public void EachFileTypeReachesItsLoader()
+        {
+            File.Delete(PoolFile);
+            frmFrame frame = UiDriver.Frame();
+            string tmk = Path.Combine(Path.GetTempPath(), "klasse.tmk");
+            using (StreamWriter w = new StreamWriter(tmk))
+                new XmlSerializer(typeof(Grade)).Serialize(w, ModelTests.SampleGrade());
+            string tmw = Path.Combine(Path.GetTempPath(), "karten.tmw");
+            using (StreamWriter w = new StreamWriter(tmw))
+                new XmlSerializer(typeof(WCardFolder)).Serialize(w, new WCardFolder("Englisch"));
+            string unknown = Path.Combine(Path.GetTempPath(), "brief.doc");
+            File.WriteAllText(unknown, "");
+
+            string message = "";
+            using (new UiDriver(d => { if (d is frmException) { message += LibraryTests.Find(d, "txtInfo").Text + (LibraryTests.Find(d, "txtOut") == null ? "" : LibraryTests.Find(d, "txtOut").Text); d.Close(); } }))
+            {
+                UiDriver.Call(frame, "cmdGenericLoadFile", tmk);
+                UiDriver.Call(frame, "cmdGenericLoadFile", tmw);
+                UiDriver.Call(frame, "cmdGenericLoadFile", LicFile());
+                UiDriver.Call(frame, "cmdGenericLoadFile", unknown);
+            }
+            Assert.True(frame.MdiChildren.OfType<frmGradeMan>().Any(), message);
+            frmGradeMan gm = frame.MdiChildren.OfType<frmGradeMan>().Single();
+            Assert.Equal(3, ((Grade)UiDriver.Call(gm, "DocumentGetRoot")).PupilCount);
+            Assert.Equal("Englisch", frame.MdiChildren.OfType<frmWCardManager>().Single().WCardFolder.Foldername);
+            Assert.Single(LoadedPool().Licenses);
+            Assert.Contains("Der Typ ist unbekannt", message);
+            Assert.Equal(tmw, ((GenericsLib.Func.RecentFile)frame.RecentFiles.m_RecFiles[0]).FileName);
+            File.Delete(PoolFile);
+        }
+    }
+}
