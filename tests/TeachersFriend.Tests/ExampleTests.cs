@@ -1,0 +1,47 @@
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ElroRix.Chart.Diagrams;
+using LibraryExample;
+using Xunit;
+
+namespace TeachersFriend.Tests
+{
+    public class ExampleTests
+    {
+        [Fact]
+        public void ChartAnswersHoverOverPointWithHint()
+        {
+            frmExample f = new frmExample();
+            ChartPoint p = new ChartPoint(4f, 6f);
+            f.ctlChart.AddChart(p);
+            f.Show();
+            f.ctlChart.ctlChart.Refresh();
+            Application.DoEvents();
+            Assert.NotNull(p.ChartScaler);
+            int x = p.ChartScaler.AdjustLeft(4), y = p.ChartScaler.AdjustTop(6);
+            MethodInfo move = typeof(Control).GetMethod("OnMouseMove", BindingFlags.NonPublic | BindingFlags.Instance);
+            move.Invoke(f.ctlChart.ctlChart, new object[] { new MouseEventArgs(MouseButtons.None, 0, x, y, 0) });
+            ToolTip tt = (ToolTip)f.ctlChart.ctlChart.GetType().GetField("tt", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f.ctlChart.ctlChart);
+            Assert.Equal(p.GetHint(), tt.GetToolTip(f.ctlChart.ctlChart));
+            f.Close();
+        }
+
+        [Fact]
+        public void TreeFillsFromContainerAndPropertyPageFromSelectedNode()
+        {
+            frmExample f = new frmExample();
+            f.Show();
+            Application.DoEvents();
+            TreeNode root = f.tvwGeneric.tvw.Nodes[0];
+            Assert.Equal("Schule", root.Text);
+            Assert.Equal(new[] { "Klasse 5a", "Klasse 5b" }, root.Nodes.Cast<TreeNode>().Select(n => n.Text));
+            f.tvwGeneric.tvw.SelectedNode = root.Nodes[1].Nodes[2];
+            Application.DoEvents();
+            ListView lv = f.ctlProps.Controls.OfType<ListView>().Single();
+            Assert.Equal(new[] { "Nummer=3", "Klasse=5b" }, lv.Items.Cast<ListViewItem>().Select(i => i.Text + "=" + i.SubItems[1].Text));
+            f.Close();
+        }
+    }
+}
