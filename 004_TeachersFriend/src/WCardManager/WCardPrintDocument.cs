@@ -480,7 +480,14 @@ namespace TeachersFriend.WCardManager
                     WCardItem oSideTobePrinted = (WCardItem)m_oItems2Print.m_lstWordCards[this.m_iCurrentItem];
                     string sText2Pint = (m_bFrontSidePrinting) ? oSideTobePrinted.FrontSideText : oSideTobePrinted.BackSideText;
 
-                    e.Graphics.DrawString(sText2Pint, printFont, System.Drawing.Brushes.Black, rectZentriert, sfZentrierterText);
+                    // Mono's libgdiplus lays out text in the device's own unit whatever the page
+                    // unit (pixels on a preview, points on a printer): the text goes there.
+                    bool bPreview = this.PrintController.IsPreview;
+                    e.Graphics.PageUnit = bPreview ? GraphicsUnit.Pixel : GraphicsUnit.Point;
+                    float fX = (bPreview ? e.Graphics.DpiX : 72f) / 25.4f, fY = (bPreview ? e.Graphics.DpiY : 72f) / 25.4f;
+                    RectangleF rectPixel = new RectangleF(rectZentriert.X * fX, rectZentriert.Y * fY, rectZentriert.Width * fX, rectZentriert.Height * fY);
+                    e.Graphics.DrawString(sText2Pint, printFont, System.Drawing.Brushes.Black, rectPixel, sfZentrierterText);
+                    e.Graphics.PageUnit = GraphicsUnit.Millimeter;
                     m_iCurrentItem++;
 
                 }
