@@ -1,4 +1,3 @@
-using System.Collections;
 using System.Windows.Forms;
 
 namespace GenericsLib.UIControls.CmdBar.UserInterface
@@ -26,7 +25,6 @@ namespace GenericsLib.UIControls.CmdBar.UserInterface
 	public class CommandBarCollection
 	{
 		private CommandBarManager m_oManager;
-		private ArrayList m_lstBars = new ArrayList();
 
 		internal CommandBarCollection(CommandBarManager man)
 		{
@@ -34,14 +32,9 @@ namespace GenericsLib.UIControls.CmdBar.UserInterface
 		}
 		public void Add(CommandBar bar)
 		{
-			m_lstBars.Add(bar);
 			m_oManager.Controls.Add(bar.Strip);
 			// Docking places the front-most control lowest, so each new bar goes below the others.
 			bar.Strip.BringToFront();
-		}
-		public int Count
-		{
-			get { return m_lstBars.Count; }
 		}
 	}
 }
