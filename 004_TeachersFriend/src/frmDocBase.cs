@@ -15,6 +15,7 @@ public class frmDocBase : TeachersFriend.frmDialogBase
 	
 	private bool m_bDirty;
 	private DocumentTypeInfoDocBase m_oDocTypeInfo;
+	private frmFrame m_oParentFrame;
 
 
 	private DocumentStateUpdated_EventHandler d;
@@ -37,10 +38,8 @@ public class frmDocBase : TeachersFriend.frmDialogBase
 
 	public bool DocumentDirty {
 		get { return m_bDirty;}
-		// Setting this casts MdiParent to frmFrame, so it must only be set after the form has a
-		// frmFrame parent, or the cast throws.
 		set {m_bDirty = value;
-			((frmFrame) this.MdiParent).UpdateUIState();
+			ParentFrame.UpdateUIState();
 			UpdateDocumentState();}
 	}
 
@@ -137,7 +136,8 @@ public class frmDocBase : TeachersFriend.frmDialogBase
 		// Required for Windows Form Designer support
 
 		InitializeComponent();		
-		this.MdiParent = fParent;
+		// The window joins the frame (MdiParent) only once the frame shows it, after it loaded.
+		m_oParentFrame = fParent;
 		// Called from the constructor, so subclass fields initialised in their own constructor are
 		// not yet set when InitDocTypeInfo runs.
 		m_oDocTypeInfo = InitDocTypeInfo();
@@ -145,7 +145,7 @@ public class frmDocBase : TeachersFriend.frmDialogBase
 	}
 
 	public frmFrame ParentFrame	{
-		get { return (frmFrame)this.MdiParent; }
+		get { return m_oParentFrame; }
 	}
 
 	///<summary>

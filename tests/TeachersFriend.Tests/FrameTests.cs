@@ -94,10 +94,17 @@ namespace TeachersFriend.Tests
                 new XmlSerializer(typeof(WCardFolder)).Serialize(w, new WCardFolder("Englisch"));
             string unknown = Path.Combine(Path.GetTempPath(), "brief.doc");
             File.WriteAllText(unknown, "");
+            string broken = Path.Combine(Path.GetTempPath(), "kaputt.tmk");
+            File.WriteAllText(broken, "<Grade>");
 
             string message = "";
             using (new UiDriver(d => { if (d is frmException) { message += LibraryTests.Find(d, "txtInfo").Text + (LibraryTests.Find(d, "txtOut") == null ? "" : LibraryTests.Find(d, "txtOut").Text); d.Close(); } }))
             {
+                // files that fail to load leave no document window
+                UiDriver.Call(frame, "cmdGenericLoadFile", Path.Combine(Path.GetTempPath(), "fehlt.tmk"));
+                UiDriver.Call(frame, "cmdGenericLoadFile", Path.Combine(Path.GetTempPath(), "fehlt.tmw"));
+                UiDriver.Call(frame, "cmdGenericLoadFile", broken);
+                Assert.Empty(frame.MdiChildren);
                 UiDriver.Call(frame, "cmdGenericLoadFile", tmk);
                 UiDriver.Call(frame, "cmdGenericLoadFile", tmw);
                 UiDriver.Call(frame, "cmdGenericLoadFile", LicFile());

@@ -24,6 +24,7 @@ namespace TeachersFriend.Tests
         internal static frmGradeMan ClassWindow(Grade g)
         {
             frmGradeMan gm = new frmGradeMan(UiDriver.Frame(), g);
+            gm.MdiParent = gm.ParentFrame;
             gm.Show();
             // an MDI child of a frame that is not shown gets no Load of its own
             UiDriver.Call(gm, "GradeMan_Load", gm, EventArgs.Empty);
