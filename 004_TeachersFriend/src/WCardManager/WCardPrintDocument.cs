@@ -183,6 +183,20 @@ namespace TeachersFriend.WCardManager
             return iHundredth10MM / 10;
         }
 
+        /// <summary>
+        /// Draws a text into a rectangle given in millimetres. Mono's libgdiplus lays out text in
+        /// the device's own unit whatever the page unit (pixels on a preview, points on a
+        /// printer): the text goes there, then the page unit is millimetres again.
+        /// </summary>
+        public static void DrawStringMM(PrintDocument oDoc, Graphics g, string sText, Font oFont, RectangleF rMM, StringFormat sf)
+        {
+            bool bPreview = oDoc.PrintController.IsPreview;
+            g.PageUnit = bPreview ? GraphicsUnit.Pixel : GraphicsUnit.Point;
+            float fX = (bPreview ? g.DpiX : 72f) / 25.4f, fY = (bPreview ? g.DpiY : 72f) / 25.4f;
+            g.DrawString(sText, oFont, Brushes.Black, new RectangleF(rMM.X * fX, rMM.Y * fY, rMM.Width * fX, rMM.Height * fY), sf);
+            g.PageUnit = GraphicsUnit.Millimeter;
+        }
+
 
         // Xml mit Serialisierung
 
@@ -480,14 +494,7 @@ namespace TeachersFriend.WCardManager
                     WCardItem oSideTobePrinted = (WCardItem)m_oItems2Print.m_lstWordCards[this.m_iCurrentItem];
                     string sText2Pint = (m_bFrontSidePrinting) ? oSideTobePrinted.FrontSideText : oSideTobePrinted.BackSideText;
 
-                    // Mono's libgdiplus lays out text in the device's own unit whatever the page
-                    // unit (pixels on a preview, points on a printer): the text goes there.
-                    bool bPreview = this.PrintController.IsPreview;
-                    e.Graphics.PageUnit = bPreview ? GraphicsUnit.Pixel : GraphicsUnit.Point;
-                    float fX = (bPreview ? e.Graphics.DpiX : 72f) / 25.4f, fY = (bPreview ? e.Graphics.DpiY : 72f) / 25.4f;
-                    RectangleF rectPixel = new RectangleF(rectZentriert.X * fX, rectZentriert.Y * fY, rectZentriert.Width * fX, rectZentriert.Height * fY);
-                    e.Graphics.DrawString(sText2Pint, printFont, System.Drawing.Brushes.Black, rectPixel, sfZentrierterText);
-                    e.Graphics.PageUnit = GraphicsUnit.Millimeter;
+                    PrintBias.DrawStringMM(this, e.Graphics, sText2Pint, printFont, rectZentriert, sfZentrierterText);
                     m_iCurrentItem++;
 
                 }

@@ -182,7 +182,7 @@ namespace TeachersFriend.Controls.wizPrintBias
                 + "Bitte messen Sie die Abstände des Rahmens zum jeweiligen Seitenrand\n\r"
                 + "und tragen diese Werte in Millimeter in den Druckeinstellungsdialog ein";
             // The text is centred inside the frame rectangle, not on the page.
-            ev.Graphics.DrawString(strInfo,drawFont,Brushes.Black,r,sf);
+            PrintBias.DrawStringMM((PrintDocument)sender,ev.Graphics,strInfo,drawFont,r,sf);
         }
 
 	}
@@ -376,7 +376,7 @@ namespace TeachersFriend.Controls.wizPrintBias
                 + "\n\r"
                 + "Bitte messen Sie die Abstände des Rahmens zum jeweiligen Seitenrand\n\r"
                 + "und tragen diese Werte in Millimeter in den Druckeinstellungsdialog ein";
-            ev.Graphics.DrawString(strInfo,drawFont,Brushes.Black,r,sf);
+            PrintBias.DrawStringMM((PrintDocument)sender,ev.Graphics,strInfo,drawFont,r,sf);
         }
 	}
 
