@@ -77,7 +77,7 @@ namespace TeachersFriend.Tests
             }))
                 newArchive.PerformClick();
             frmWCardManager wc = Assert.IsType<frmWCardManager>(frame.MdiChildren.Single());
-            Assert.Equal("Englisch", wc.WCardFolder.Foldername);
+            Assert.Equal("Englisch", ((WCardFolder)UiDriver.Call(wc, "DocumentGetRoot")).Foldername);
             Assert.True(wc.DocumentDirty);
         }
 
@@ -113,7 +113,7 @@ namespace TeachersFriend.Tests
             Assert.True(frame.MdiChildren.OfType<frmGradeMan>().Any(), message);
             frmGradeMan gm = frame.MdiChildren.OfType<frmGradeMan>().Single();
             Assert.Equal(3, ((Grade)UiDriver.Call(gm, "DocumentGetRoot")).PupilCount);
-            Assert.Equal("Englisch", frame.MdiChildren.OfType<frmWCardManager>().Single().WCardFolder.Foldername);
+            Assert.Equal("Englisch", ((WCardFolder)UiDriver.Call(frame.MdiChildren.OfType<frmWCardManager>().Single(), "DocumentGetRoot")).Foldername);
             Assert.Single(LoadedPool().Licenses);
             Assert.Contains("Der Typ ist unbekannt", message);
             Assert.Equal(tmw, ((GenericsLib.Func.RecentFile)frame.RecentFiles.m_RecFiles[0]).FileName);

@@ -78,7 +78,7 @@ namespace TeachersFriend.Tests
 
             RepairInfo ri = new RepairInfo();
             l.ConsistanceEnsureValid(ri);
-            Assert.Equal(0, ri.InfoCount);
+            Assert.Equal(new RepairInfo().GetInfoText(), ri.GetInfoText());
             TestItemDirectInput di = (TestItemDirectInput)l.TestItemGet(0);
             Assert.Same(l.PupilGet(1), di.TestResultGet(1).Pupil);
             Assert.Same(di, di.TestResultGet(1).Test);
@@ -211,14 +211,16 @@ namespace TeachersFriend.Tests
         public void RepairInfoReportsBrokenLinkOnly()
         {
             Grade g = SampleGrade();
+            string clean = new RepairInfo().GetInfoText();
             RepairInfo ok = new RepairInfo();
             g.ConsistanceEnsureValid(ok);
-            Assert.Equal(0, ok.InfoCount);
+            Assert.Equal(clean, ok.GetInfoText());
             g.TestItemGet(0).TestResultGet(1).Pupil = null;
             RepairInfo bad = new RepairInfo();
             g.ConsistanceEnsureValid(bad);
-            Assert.Equal(1, bad.InfoCount);
-            Assert.Contains("Pupil", bad.GetInfoText());
+            string found = bad.GetInfoText().Substring(clean.Length);
+            Assert.Single(found.Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries));
+            Assert.Contains("Pupil", found);
         }
     }
 }

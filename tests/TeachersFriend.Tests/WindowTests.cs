@@ -254,9 +254,10 @@ namespace TeachersFriend.Tests
 
             frmWCardManager wc2 = new frmWCardManager(frame);
             wc2.DocumentLoad(file);
-            Assert.Equal("Englisch", wc2.WCardFolder.Foldername);
+            WCardFolder loaded = (WCardFolder)UiDriver.Call(wc2, "DocumentGetRoot");
+            Assert.Equal("Englisch", loaded.Foldername);
             Assert.Equal(new[] { "house/Haus", "tree/Baum" },
-                wc2.WCardFolder.m_lstWordCards.Cast<WCardItem>().Select(i => i.FrontSideText + "/" + i.BackSideText));
+                loaded.m_lstWordCards.Cast<WCardItem>().Select(i => i.FrontSideText + "/" + i.BackSideText));
             ListView lv = (ListView)UiDriver.Get<ctlAdaptorListView>(wc2, "lvwCards").Controls[0];
             Assert.Equal("Baum", lv.Items[1].SubItems[2].Text);
         }

@@ -28,11 +28,6 @@ namespace TeachersFriend.GradeManager
 			m_lstInfos.Add(sInfo);
 		}
 
-		public int InfoCount
-		{
-			get { return m_lstInfos.Count; }
-		}
-
 		public string GetInfoText()
 		{
 			StringBuilder sb = new StringBuilder();

@@ -17,11 +17,6 @@ namespace TeachersFriend.Controls.ppPreferences
 			PropPageAdd(new ctl_wizPrintBiasEnter(m_PrintBias));
 		}
 
-		public PrintBias PrintBias
-		{
-			get { return m_PrintBias; }
-		}
-
 		protected override string GetWizzardHeaderString()
 		{
 			return "Einstellungen";

@@ -57,11 +57,6 @@ namespace TeachersFriend.WCardManager.UI
 			FillList();
 		}
 
-		public WCardFolder WCardFolder
-		{
-			get { return m_oFolder; }
-		}
-
 		private void FillList()
 		{
 			CAdaptor oRoot = new CAdaptor();

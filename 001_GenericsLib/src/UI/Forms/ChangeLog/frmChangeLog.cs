@@ -27,10 +27,6 @@ namespace GenericsLib.UI.Forms.ChangeLog
 			}
 			txtLog.Text = sb.ToString();
 		}
-		public string LogText
-		{
-			get { return txtLog.Text; }
-		}
 		#region Windows Form Designer generated code
 		private void InitializeComponent()
 		{

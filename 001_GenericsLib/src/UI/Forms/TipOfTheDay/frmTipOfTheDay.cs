@@ -26,10 +26,6 @@ namespace GenericsLib.UI.Forms.TipOfTheDay
 				m_iTip = new Random().Next(m_arrTips.Length);
 			ShowTip();
 		}
-		public string TipText
-		{
-			get { return lblTip.Text; }
-		}
 		private void ShowTip()
 		{
 			if (m_arrTips.Length == 0)

@@ -22,11 +22,6 @@ namespace TeachersFriend.GradeManager.UI.wizAddNewTestItem
 			}
 		}
 
-		public TestItem TestItem
-		{
-			get { return m_oTestItem; }
-		}
-
 		protected override string GetWizzardHeaderString()
 		{
 			return "Prüfung: " + m_oTestItem.GetTestTypeString();
