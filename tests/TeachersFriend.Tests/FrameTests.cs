@@ -3,7 +3,10 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Serialization;
+using System.Xml;
 using GenericsLib.ExceptionHelper;
+using GenericsLib.UI.Forms.ChangeLog;
+using GenericsLib.UI.Forms.TipOfTheDay;
 using GenericsLib.UIControls.CmdBar.UserInterface;
 using TeachersFriend.GradeManager;
 using TeachersFriend.GradeManager.UI;
@@ -118,6 +121,92 @@ namespace TeachersFriend.Tests
             Assert.Contains("Der Typ ist unbekannt", message);
             Assert.Equal(tmw, ((GenericsLib.Func.RecentFile)frame.RecentFiles.m_RecFiles[0]).FileName);
             File.Delete(PoolFile);
+        }
+
+        /// Clicks a menu entry of the main window as the user does.
+        static void MenuClick(frmFrame frame, string menu, string item)
+        {
+            MenuStrip ms = frame.Controls.OfType<CommandBarManager>().Single().Controls.OfType<MenuStrip>().Single();
+            ToolStripMenuItem top = ms.Items.OfType<ToolStripMenuItem>().Single(i => i.Text.Replace("&", "") == menu);
+            top.DropDownItems.OfType<ToolStripItem>().Single(i => i.Text.Replace("&", "") == item).PerformClick();
+            UiDriver.ThrowHandlerError();
+        }
+
+        [Fact]
+        public void RegistrationWizardNeedsBothNamesAndKeepsThem()
+        {
+            string file = Path.Combine(Application.StartupPath, "RegistrationInfo.xml");
+            File.Delete(file);
+            frmFrame frame = UiDriver.Frame();
+            bool[] finishEnabled = new bool[3];
+            string shown = null;
+            int opened = 0;
+            using (new UiDriver(d =>
+            {
+                if (!(d is frmWizzardBase)) return;
+                UiDriver.Click(d, "btnNext");
+                TextBox first = UiDriver.Get<TextBox>(d, "txtFirstName"), last = UiDriver.Get<TextBox>(d, "txtLastName");
+                if (opened++ == 0)
+                {
+                    finishEnabled[0] = UiDriver.Get<Button>(d, "btnFinish").Enabled;
+                    first.Text = "Anna";
+                    finishEnabled[1] = UiDriver.Get<Button>(d, "btnFinish").Enabled;
+                    last.Text = "Müller";
+                    finishEnabled[2] = UiDriver.Get<Button>(d, "btnFinish").Enabled;
+                    UiDriver.Click(d, "btnFinish");
+                }
+                else
+                {
+                    shown = first.Text + " " + last.Text;
+                    UiDriver.Click(d, "btnCancel");
+                }
+            }))
+            {
+                MenuClick(frame, "Hilfe", "TeachersMate registrieren....");
+                Assert.Contains("Müller", File.ReadAllText(file));
+                MenuClick(frame, "Hilfe", "TeachersMate registrieren....");
+            }
+            Assert.Equal(new[] { false, false, true }, finishEnabled);
+            Assert.Equal("Anna Müller", shown);
+            File.Delete(file);
+        }
+
+        [Fact]
+        public void HelpShowsChangeLogAndTipsInTurn()
+        {
+            // the forms read the program folder, which under the test host is the host's own
+            string shipped = AppDomain.CurrentDomain.BaseDirectory;
+            foreach (string name in new[] { "ChangeLog.xml", "Tips.txt" })
+                File.Copy(Path.Combine(shipped, name), Path.Combine(Application.StartupPath, name), true);
+            frmFrame frame = UiDriver.Frame();
+            string log = null, tip = null, next = null;
+            using (new UiDriver(d =>
+            {
+                if (d is frmChangeLog)
+                {
+                    log = UiDriver.Get<TextBox>(d, "txtLog").Text;
+                    d.Close();
+                }
+                else if (d is frmTipOfTheDay)
+                {
+                    tip = UiDriver.Get<Label>(d, "lblTip").Text;
+                    UiDriver.Click(d, "btnNext");
+                    next = UiDriver.Get<Label>(d, "lblTip").Text;
+                    d.Close();
+                }
+            }))
+            {
+                MenuClick(frame, "Hilfe", "Änderungen zu Vorversionen...");
+                MenuClick(frame, "Hilfe", "Tipp des Tages...");
+            }
+            XmlDocument doc = new XmlDocument();
+            doc.Load(Path.Combine(shipped, "ChangeLog.xml"));
+            foreach (XmlNode n in doc.SelectNodes("//Header | //Desc"))
+                Assert.Contains(n.InnerText, log);
+            string[] tips = File.ReadAllLines(Path.Combine(shipped, "Tips.txt"));
+            int at = Array.IndexOf(tips, tip);
+            Assert.True(at >= 0, tip);
+            Assert.Equal(tips[(at + 1) % tips.Length], next);
         }
     }
 }
