@@ -224,7 +224,8 @@ namespace GenericsLib
 		private void tvw_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
 			TreeNode tn;
-			tn = tvw.SelectedNode;
+			// The node under the pointer: the selection changes only after mouse-down.
+			tn = tvw.GetNodeAt(e.X, e.Y);
 			if( tn == null )
 				return;
 			GenericBase genBase = (GenericBase)tn.Tag;
@@ -254,27 +255,34 @@ namespace GenericsLib
 		private void tvw_BeforeLabelEdit(object sender, System.Windows.Forms.NodeLabelEditEventArgs e)
 		{
 			TreeNode tn;
-			tn = tvw.SelectedNode;
+			tn = e.Node;
 			if( tn == null )
 				return;
 			if(tn.Tag is GenericBase)
 			{
 				GenericBase genBase = (GenericBase)tn.Tag;
 				if( GenericBeforeLabelEdit != null )
-					GenericBeforeLabelEdit(tn,genBase);
+					e.CancelEdit = !GenericBeforeLabelEdit(tn,genBase);
 			}
 		}
 		private void tvw_AfterLabelEdit(object sender, System.Windows.Forms.NodeLabelEditEventArgs e)
 		{
 			TreeNode tn;
-			tn = tvw.SelectedNode;
+			tn = e.Node;
 			if( tn == null )
 				return;
 			if(tn.Tag is GenericBase)
 			{
 				GenericBase genBase = (GenericBase)tn.Tag;
-				if( GenericAfterLabelEdit != null )
-					GenericAfterLabelEdit(tn,genBase);
+				// The subscriber sees the new label as the node's text; false restores the old one.
+				string sOldText = tn.Text;
+				if( e.Label != null )
+					tn.Text = e.Label;
+				if( GenericAfterLabelEdit != null && !GenericAfterLabelEdit(tn,genBase) )
+				{
+					e.CancelEdit = true;
+					tn.Text = sOldText;
+				}
 			}
 		}
 		private void tvw_AfterSelect(object sender, System.Windows.Forms.TreeViewEventArgs e)

@@ -33,6 +33,9 @@ namespace ElroRix
 			set
 			{
 				m_fLegentFontSize = value;
+				// A set legend text gets its band resized to the new font size.
+				if(m_sLegendText != null)
+					LegendText = m_sLegendText;
 				Invalidate();
 			}
 		}
@@ -202,6 +205,8 @@ namespace ElroRix
 			}
 
 			e.Graphics.DrawString(m_sLegendText, oLegendFont, Brushes.Black, recfLabel ,strFormat );
+			oLegendFont.Dispose();
+			strFormat.Dispose();
 		}
 
 	}

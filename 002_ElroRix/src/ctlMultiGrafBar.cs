@@ -25,9 +25,8 @@ namespace ElroRix
 		public void CanvasInit(ArrayList SectionNames)
 		{
 			m_SectionNames.Clear();
-			// Clears the previous list before replacing it. If the same list is passed in again,
-			// it is emptied and no bars are created.
-			m_SectionNames = SectionNames;
+			// Keeps a copy, so the caller's list is never emptied, even when passed in again.
+			m_SectionNames = new ArrayList(SectionNames);
 			CreateBarControls();
 		}
 
@@ -100,7 +99,12 @@ namespace ElroRix
 			if(m_SectionNames.Count ==0)
 				return;
 
-			// Old bar controls are removed from the list but stay in Controls.
+			// Old bar controls leave Controls and are disposed before the new ones are added.
+			foreach(ctlSingleGrafBar sgbOld in m_SingleBars)
+			{
+				Controls.Remove(sgbOld);
+				sgbOld.Dispose();
+			}
 			m_SingleBars.Clear();
 			for(int i=0;i<m_SectionNames.Count;i++)
 			{

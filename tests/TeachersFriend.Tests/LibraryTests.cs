@@ -2,7 +2,11 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using ElroRix;
 using ElroRix.Chart;
+using ElroRix.SingleGrafBar;
+using GenericsLib.Bases;
+using GenericsLib.UI.Forms.ChangeLog;
 using ElroRix.Chart.Diagrams;
 using GenericsLib;
 using GenericsLib.Doc;
@@ -161,6 +165,50 @@ namespace TeachersFriend.Tests
             Assert.True(bar.HitTest(new MouseEventArgs(MouseButtons.None, 0, 100, 80, 0)));
             Assert.False(bar.HitTest(new MouseEventArgs(MouseButtons.None, 0, 100, 50, 0)));
             Assert.False(bar.HitTest(new MouseEventArgs(MouseButtons.None, 0, 120, 80, 0)));
+        }
+
+        [Fact]
+        public void ObjectSaveWrapperRoundTripsEntryWithTodaysBullet()
+        {
+            ChangeLogEntry entry = new ChangeLogEntry();
+            entry.Header = "Version 2";
+            entry.AddBullet("Neu", "Druck", 1);
+            ObjectSaveWrapper osw = new ObjectSaveWrapper();
+            osw.Object2Save = entry;
+            string file = Path.GetTempFileName();
+            Assert.True(osw.Save(file));
+            ObjectSaveWrapper back = new ObjectSaveWrapper();
+            back.Object2Save = new ChangeLogEntry();
+            Assert.True(back.Load(file));
+            ChangeLogBullet b = (ChangeLogBullet)((ChangeLogEntry)back.Object2Save).Bullets[0];
+            Assert.Equal("Version 2", ((ChangeLogEntry)back.Object2Save).Header);
+            Assert.Equal(DateTime.Now.ToString("d.M."), b.DateString);
+            File.Delete(file);
+        }
+
+        [Fact]
+        public void MultiGrafBarReinitKeepsCallerListAndDrawsFarEdge()
+        {
+            Form f = new Form();
+            ctlMultiGrafBar multi = new ctlMultiGrafBar();
+            multi.Size = new System.Drawing.Size(300, 100);
+            f.Controls.Add(multi);
+            System.Collections.ArrayList sections = new System.Collections.ArrayList(new[] { "1", "2", "3" });
+            multi.CanvasInit(sections);
+            multi.CanvasInit(sections);
+            Assert.Equal(3, sections.Count);
+            ctlSingleGrafBar[] bars = multi.Controls.OfType<ctlSingleGrafBar>().ToArray();
+            Assert.Equal(3, bars.Length);
+            ctlSingleGrafBar last = bars[2];
+            using (System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(last.Width, last.Height))
+            using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(bmp))
+            {
+                UiDriver.Call(last, "ctlBarGraf1_Paint", last, new PaintEventArgs(g, last.ClientRectangle));
+                int edge = System.Drawing.Color.DarkGray.ToArgb();
+                Assert.Equal(edge, bmp.GetPixel(last.Width - 1, last.Height / 3).ToArgb());
+                Assert.NotEqual(edge, bmp.GetPixel(last.Width / 2, last.Height - 1).ToArgb());
+            }
+            f.Dispose();
         }
 
         [Fact]

@@ -54,9 +54,8 @@ namespace GenericsLib.Bases
 			{
 				// Programmwerte in XML (de-)serialisieren
 				System.Xml.Serialization.XmlSerializer theSerializer = new System.Xml.Serialization.XmlSerializer(InternalGetObject2Save().GetType());
-				TextWriter theFileWriter = new StreamWriter(sFilename);
-				theSerializer.Serialize(theFileWriter, this);
-				theFileWriter.Close();
+				using (TextWriter theFileWriter = new StreamWriter(sFilename))
+					theSerializer.Serialize(theFileWriter, InternalGetObject2Save());
 				return true;
 			}
 			catch (Exception e)
@@ -64,8 +63,8 @@ namespace GenericsLib.Bases
 				Console.WriteLine(e.Message);
 				if (bDialogOnError)
 				{
-					frmCLRExceptionTree dlgException = new frmCLRExceptionTree("Speichern", e);
-					dlgException.ShowDialog_Details(eDlgErrorType.eFatal, GenerateErrorMsg(sFilename, "Speichern"));
+					using (frmCLRExceptionTree dlgException = new frmCLRExceptionTree("Speichern", e))
+						dlgException.ShowDialog_Details(eDlgErrorType.eFatal, GenerateErrorMsg(sFilename, "Speichern"));
 				}
 				return false;
 			}
@@ -104,13 +103,15 @@ namespace GenericsLib.Bases
 			{
 				// Programmwerte in XML (de-)serialisieren
 				System.Xml.Serialization.XmlSerializer theSerializer = new System.Xml.Serialization.XmlSerializer(InternalGetObject2Save().GetType());
-				FileStream theFileReader = new FileStream(sFilename, FileMode.Open);
-				System.Xml.XmlTextReader xmlReader = new System.Xml.XmlTextReader(theFileReader);
-				// With no resolver, external entities and DTD references in the file are not
-				// fetched.
-				xmlReader.XmlResolver = null;
-				object o = theSerializer.Deserialize(xmlReader);
-				theFileReader.Close();
+				object o;
+				using (FileStream theFileReader = new FileStream(sFilename, FileMode.Open))
+				{
+					System.Xml.XmlTextReader xmlReader = new System.Xml.XmlTextReader(theFileReader);
+					// With no resolver, external entities and DTD references in the file are not
+					// fetched.
+					xmlReader.XmlResolver = null;
+					o = theSerializer.Deserialize(xmlReader);
+				}
 
 				// Deserialization creates a new instance, so the subclass must copy its values
 				// into this one.
@@ -122,8 +123,8 @@ namespace GenericsLib.Bases
 				Console.WriteLine(e.Message);
 				if (bDialogOnError)
 				{
-					frmCLRExceptionTree dlgException = new frmCLRExceptionTree("Laden", e);
-					dlgException.ShowDialog_Details(eDlgErrorType.eFatal, GenerateErrorMsg(sFilename, "Laden"));
+					using (frmCLRExceptionTree dlgException = new frmCLRExceptionTree("Laden", e))
+						dlgException.ShowDialog_Details(eDlgErrorType.eFatal, GenerateErrorMsg(sFilename, "Laden"));
 				}
 				return false;
 			}
@@ -161,7 +162,7 @@ namespace GenericsLib.Bases
 			SaveFileDialog dlg = new SaveFileDialog();
 			// Defaultpfad für die Sicherung
 			if (this.DefaultFilePath == "")
-				dlg.InitialDirectory = System.Windows.Forms.Application.ExecutablePath;
+				dlg.InitialDirectory = System.Windows.Forms.Application.StartupPath;
 			else
 				dlg.InitialDirectory = this.DefaultFilePath;
 			StringBuilder sFilter = new StringBuilder();
@@ -171,15 +172,15 @@ namespace GenericsLib.Bases
 			dlg.Filter = sFilter.ToString();
 			dlg.AddExtension = true;
 			dlg.CheckPathExists = true;
-			dlg.DefaultExt = InternalGetFileExtension();
+			dlg.DefaultExt = InternalGetFileExtension().TrimStart('*', '.');
 			dlg.OverwritePrompt = true;
 			dlg.ValidateNames = true;
 			if (dlg.ShowDialog() == DialogResult.OK)
 			{
 				if (dlg.FileName == "")
 					return false;
-				// Remembers the chosen file so the next dialog opens there.
-				this.DefaultFilePath = dlg.FileName;
+				// Remembers the chosen file's folder so the next dialog opens there.
+				this.DefaultFilePath = Path.GetDirectoryName(dlg.FileName);
 				return Save(dlg.FileName, true);
 			}
 			else
@@ -203,7 +204,7 @@ namespace GenericsLib.Bases
 
 			// Defaultpfad für die Sicherung
 			if (this.DefaultFilePath == "")
-				dlg.InitialDirectory = System.Windows.Forms.Application.ExecutablePath;
+				dlg.InitialDirectory = System.Windows.Forms.Application.StartupPath;
 			else
 				dlg.InitialDirectory = this.DefaultFilePath;
 			
@@ -213,7 +214,7 @@ namespace GenericsLib.Bases
 			dlg.CheckFileExists = true;
 			if (dlg.ShowDialog() == DialogResult.OK)
 			{
-				this.DefaultFilePath = dlg.FileName;
+				this.DefaultFilePath = Path.GetDirectoryName(dlg.FileName);
 				// The result of Load is ignored; true only means a file was chosen.
 				Load(dlg.FileName, true);
 				return true;

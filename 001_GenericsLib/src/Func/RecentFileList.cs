@@ -149,9 +149,9 @@ namespace GenericsLib.Func
 		protected override void InternalSetLoadedObject(object o)
 		{
 			RecentFileList rfl = (RecentFileList)o;
+			RemoveAllFromParent();
 			this.m_RecFiles = rfl.m_RecFiles;
 			this.MaxFiles = rfl.MaxFiles;
-			RemoveAllFromParent();
 			AppendToParent();
 		}
 		protected void RemoveItemFromParentMenu(RecentFile rf)
@@ -241,7 +241,7 @@ namespace GenericsLib.Func
 					break;
 				}
 			}
-			if (bFound)
+			if (bFound && DoLoadRecentFileEvent != null)
 				DoLoadRecentFileEvent(s);
 		}
 	}

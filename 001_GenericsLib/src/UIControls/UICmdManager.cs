@@ -27,7 +27,8 @@ namespace GenericsLib.UIControls
                 if(m_f != null)
                     m_f.Controls.Remove(m_commandBarManager);
                 m_f = value;
-                m_f.Controls.Add(m_commandBarManager);
+                if(m_f != null)
+                    m_f.Controls.Add(m_commandBarManager);
             }
         }
     

@@ -218,7 +218,8 @@ namespace ElroRix.BarGraf
 			Rectangle rectBar = new Rectangle(iLeft,Height/4,iWidth,Height/2);
 
 			e.Graphics.FillRectangle(m_oBarColor,rectBar);
-			e.Graphics.DrawRectangle(new Pen(Brushes.Black,1),rectBar);
+			using(Pen p = new Pen(Brushes.Black,1))
+				e.Graphics.DrawRectangle(p,rectBar);
 
 		}
 
@@ -230,9 +231,10 @@ namespace ElroRix.BarGraf
 			// Integer spacing; any remainder leaves the last section wider. A negative count draws
 			// nothing here.
 			int iAbstand = this.Width / m_iSections;
+			using(Pen p = new Pen(Color.LightGray,1))
 			for(int i = 0;i<m_iSections;i++)
 			{
-					e.Graphics.DrawLine(new Pen(Color.LightGray,1),new Point(i*iAbstand,0),new Point(i*iAbstand,Height));
+					e.Graphics.DrawLine(p,new Point(i*iAbstand,0),new Point(i*iAbstand,Height));
 			}
 		}
 
@@ -254,7 +256,8 @@ namespace ElroRix.BarGraf
 			// Shrunk by 2 so the right and bottom edges of the frame fall inside the client area.
 			rectFrame.Width-=2;
 			rectFrame.Height-=2;
-			e.Graphics.DrawRectangle(new Pen(m_oFrameColor,1),rectFrame);
+			using(Pen p = new Pen(m_oFrameColor,1))
+				e.Graphics.DrawRectangle(p,rectFrame);
 
 
 		}
@@ -265,7 +268,8 @@ namespace ElroRix.BarGraf
 			if(!m_bDrawCenterLine)
 				return;
 	      
-			e.Graphics.DrawLine(new Pen(m_oFrameColor,1),0,Height/2,Width,Height/2);
+			using(Pen p = new Pen(m_oFrameColor,1))
+				e.Graphics.DrawLine(p,0,Height/2,Width,Height/2);
 		}
 
 		#endregion

@@ -282,10 +282,9 @@ namespace ElroRix.Chart
 			{
 				return;
 			}
-			// Integer division: the pixel span is divided by the label count minus one before any
-			// float conversion, so the step is truncated. Example: span 229 with 5 labels gives
-			// 57, not 57.25.
-			float fAxisStep = (ctlChart.Right-iRealLeft)/(m_sarrAxisHText.Length-1);
+			// The pixel span is divided by the label count minus one (at least one) in float, so
+			// the ticks reach the right edge. Example: span 229 with 5 labels gives 57.25.
+			float fAxisStep = (float)(ctlChart.Right-iRealLeft)/Math.Max(m_sarrAxisHText.Length-1,1);
 		
 			for(int i=0;i<m_sarrAxisHText.Length;i++)
 			{
@@ -304,11 +303,10 @@ namespace ElroRix.Chart
 				return;
 			}
 			// Top minus Bottom is negative, so the step is negative and ticks climb upward from
-			// the bottom edge. The division is integer, as on the horizontal axis.
-			float fAxisStep = (ctlChart.Top-ctlChart.Bottom)/(AxisTextsVertical.Length-1);
-			// Runs one past the last label; the extra tick is drawn, but DrawVAxisDetailText skips
-			// its text because the index is out of range.
-			for(int i=0;i<AxisTextsVertical.Length+1;i++)
+			// the bottom edge. The division is in float, as on the horizontal axis.
+			float fAxisStep = (float)(ctlChart.Top-ctlChart.Bottom)/Math.Max(AxisTextsVertical.Length-1,1);
+			// One tick per label, the last one at the chart's top.
+			for(int i=0;i<AxisTextsVertical.Length;i++)
 			{
 				float fLinePos = (float)i *fAxisStep + ctlChart.Bottom;
 				int Bottom = (int)fLinePos;
@@ -333,6 +331,7 @@ namespace ElroRix.Chart
 			sf.Alignment = StringAlignment.Center;
 			sf.LineAlignment = StringAlignment.Center;
 			e.Graphics.DrawString(sText,m_oAxisFont,this.m_AxisBrush,rectf,sf);
+			sf.Dispose();
 
 		}
 		void DrawHAxisDetailText(int iTextID,int iCenterLineLeft,PaintEventArgs e)
@@ -348,6 +347,7 @@ namespace ElroRix.Chart
 			sf.Alignment = StringAlignment.Center;
 			sf.LineAlignment =  StringAlignment.Center ;
 			e.Graphics.DrawString(sText,m_oAxisFont,this.m_AxisBrush,rectf,sf);
+			sf.Dispose();
 
 		}
 		private void DrawVAxisDecriptionText(PaintEventArgs e)
@@ -367,6 +367,7 @@ namespace ElroRix.Chart
 			sf.Alignment = StringAlignment.Center;
 			sf.LineAlignment =  StringAlignment.Center ;
 			e.Graphics.DrawString(m_sAxisDescV,m_oAxisFont,this.m_AxisBrush,rectf,sf);
+			sf.Dispose();
 		}
 
 		private void DrawHAxisDecriptionText(PaintEventArgs e)
@@ -384,6 +385,7 @@ namespace ElroRix.Chart
 			sf.Alignment = StringAlignment.Center;
 			sf.LineAlignment =  StringAlignment.Center ;
 			e.Graphics.DrawString(m_sAxisDescH,m_oAxisFont,this.m_AxisBrush,rectf,sf);
+			sf.Dispose();
 		}
 
 
@@ -401,6 +403,7 @@ namespace ElroRix.Chart
 			sf.Alignment = StringAlignment.Center;
 			sf.LineAlignment =  StringAlignment.Center ;
 			e.Graphics.DrawString(m_sHeader,m_oHeaderFont,this.m_AxisBrush,rectf,sf);
+			sf.Dispose();
 
 		}
 

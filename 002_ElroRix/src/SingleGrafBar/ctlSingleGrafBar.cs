@@ -225,7 +225,8 @@ namespace ElroRix.SingleGrafBar
             }
 
             e.Graphics.FillRectangle(this.m_oBarColor, TobDraw);
-            e.Graphics.DrawRectangle(new Pen(Brushes.Black, 1), TobDraw);
+            using (Pen p = new Pen(Brushes.Black, 1))
+                e.Graphics.DrawRectangle(p, TobDraw);
         }
 
         private void gb_Enter(object sender, EventArgs e)
@@ -288,7 +289,8 @@ namespace ElroRix.SingleGrafBar
                 tobp2.X = tobp1.X;
                 tobp2.Y = crec.Bottom;
             }
-            e.Graphics.DrawLine(new Pen(this.m_oFrameColor, 1), tobp1, tobp2);
+            using (Pen p = new Pen(this.m_oFrameColor, 1))
+                e.Graphics.DrawLine(p, tobp1, tobp2);
         }
 
         private void DoDrawEdgeBeforeLine(PaintEventArgs e)
@@ -318,7 +320,8 @@ namespace ElroRix.SingleGrafBar
                 tobp2.X = crec.Left;
                 tobp2.Y = crec.Bottom;
             }
-            e.Graphics.DrawLine(new Pen(this.m_oFrameColor, 1), tobp1, tobp2);
+            using (Pen p = new Pen(this.m_oFrameColor, 1))
+                e.Graphics.DrawLine(p, tobp1, tobp2);
         }
 
         private void DoDrawEdgeAfterLine(PaintEventArgs e)
@@ -332,7 +335,7 @@ namespace ElroRix.SingleGrafBar
             tobp1 = new Point();
             Point tobp2;
             tobp2 = new Point();
-            if (this.CtlOrientation == eCtlOrientation.eVertical)
+            if (this.CtlOrientation == eCtlOrientation.eHoricontal)
             {
                 tobp1.X = crec.Left;
                 // Rectangle.Bottom is one past the last row, so subtracting 1 keeps the line
@@ -352,7 +355,8 @@ namespace ElroRix.SingleGrafBar
                 tobp2.X = crec.Right - 1;
                 tobp2.Y = crec.Bottom;
             }
-            e.Graphics.DrawLine(new Pen(this.m_oFrameColor, 1), tobp1, tobp2);
+            using (Pen p = new Pen(this.m_oFrameColor, 1))
+                e.Graphics.DrawLine(p, tobp1, tobp2);
         }
 
         private void DrawCenterLine(PaintEventArgs e)
@@ -385,7 +389,8 @@ namespace ElroRix.SingleGrafBar
                 tobp2.X = tobp1.X;
                 tobp2.Y = crec.Bottom;
             }
-            e.Graphics.DrawLine(new Pen(this.m_oFrameColor, 1), tobp1, tobp2);
+            using (Pen p = new Pen(this.m_oFrameColor, 1))
+                e.Graphics.DrawLine(p, tobp1, tobp2);
         }
 
         #endregion

@@ -167,17 +167,19 @@ namespace ElroRix.Chart.Diagrams
             Rectangle r = ChartScaler.PaintingRect;
             // The gradient spans the whole painting area, so the band's shading depends on its
             // position rather than its own size.
-            System.Drawing.Drawing2D.LinearGradientBrush oFill = new System.Drawing.Drawing2D.LinearGradientBrush(r, Color.LightGray,
-                                                                                    Color.WhiteSmoke, 90);
-            e.Graphics.FillPolygon(oFill, pList);
+            using (System.Drawing.Drawing2D.LinearGradientBrush oFill = new System.Drawing.Drawing2D.LinearGradientBrush(r, Color.LightGray,
+                                                                                    Color.WhiteSmoke, 90))
+                e.Graphics.FillPolygon(oFill, pList);
 
-            e.Graphics.DrawPolygon(new Pen(Brushes.LightGray, 1), pList);
+            using (Pen oOutlinePen = new Pen(Brushes.LightGray, 1))
+                e.Graphics.DrawPolygon(oOutlinePen, pList);
 
             // Vertical bar per triple from max (index i) to its matching min (index
             // nPointCount-1-i).
+            using (Pen oBarPen = new Pen(Brushes.LightGray, 2))
             for (int i = 0; i < m_oPoints.Count; i++)
             {
-                e.Graphics.DrawLine(new Pen(Brushes.LightGray, 2), pList[i], pList[nPointCount - 1 - i]);
+                e.Graphics.DrawLine(oBarPen, pList[i], pList[nPointCount - 1 - i]);
             }
 
             // Average curve is drawn after the band so it stays visible on top.
@@ -201,8 +203,10 @@ namespace ElroRix.Chart.Diagrams
 
             foreach (TriplePoint pVirtual in m_oPoints)
             {
-                // Markers use the default ChartPoint style, ignoring PointStyle and CrossPen.
+                // Markers use CrossPen and PointStyle, as on ChartFibreCurve.
                 ChartPoint cp = new ChartPoint(pVirtual.X, pVirtual.Average);
+                cp.Pen = CrossPen;
+                cp.PointStyle = PointStyle;
                 cp.ChartScaler = ChartScaler;
                 cp.PaintIt(e);
             }

@@ -144,6 +144,7 @@ namespace ElroRix.Chart.Helper
             LinearGradientBrush oBackBrush = new LinearGradientBrush(r, m_oColor1, m_oColor2,
                                                                      m_fAngle, true);
             e.Graphics.FillRectangle(oBackBrush, r);
+            oBackBrush.Dispose();
 
             // Create Scaler
             ChartScaler oScaler = new ChartScaler(Width, Height, m_iMaxH, m_iMaxV);
@@ -177,6 +178,7 @@ namespace ElroRix.Chart.Helper
                     e.Graphics.DrawLine(GridPen, p1, p2);
                 }
             }
+            GridPen.Dispose();
 
             // Draw Charts
             foreach (ChartBase oChart in m_oCharts)

@@ -68,8 +68,8 @@ namespace GenericsLib.UI.Forms.ChangeLog
 		}
 		public void AddBullet(string sType, string sDesc, int iSpanH)
 		{
-			// Every bullet gets the same fixed date string, whatever the current date.
-			ChangeLogBullet clb = new ChangeLogBullet("27.2.", sType, sDesc, iSpanH);
+			// Every bullet gets the current date as day and month, e.g. "27.2.".
+			ChangeLogBullet clb = new ChangeLogBullet(DateTime.Now.ToString("d.M."), sType, sDesc, iSpanH);
 			Bullets.Add(clb);
 		}
 
