@@ -80,9 +80,8 @@ public class frmDocBase : TeachersFriend.frmDialogBase
 			// DocumentGetRoot is called for its type here, so a subclass that keeps the base's
 			// null root fails with an exception wrapped as a save error.
 			XmlSerializer ser = new XmlSerializer(DocumentGetRoot().GetType());
-			System.IO.TextWriter writer = new System.IO.StreamWriter(sFileName);
-			ser.Serialize(writer,DocumentGetRoot());
-			writer.Close();
+			using (System.IO.TextWriter writer = new System.IO.StreamWriter(sFileName))
+				ser.Serialize(writer,DocumentGetRoot());
 
 			// State is updated only after the writer closes, so a failed write leaves the old file
 			// name and dirty flag untouched.
@@ -101,14 +100,15 @@ public class frmDocBase : TeachersFriend.frmDialogBase
 
 	public virtual object DocumentLoad(string sFileName) {
 		XmlSerializer ser = new XmlSerializer(DocumentGetRoot().GetType());
-		System.IO.FileStream fs = new System.IO.FileStream(sFileName, System.IO.FileMode.Open);
-		XmlTextReader reader = new XmlTextReader(fs);
-		// With no resolver, external entities and DTD references in the file are not fetched while
-		// reading.
-		reader.XmlResolver = null;
 		object o = DocumentGetRoot();
-		o = ser.Deserialize(reader);
-		fs.Close();
+		using (System.IO.FileStream fs = new System.IO.FileStream(sFileName, System.IO.FileMode.Open))
+		{
+			XmlTextReader reader = new XmlTextReader(fs);
+			// With no resolver, external entities and DTD references in the file are not fetched
+			// while reading.
+			reader.XmlResolver = null;
+			o = ser.Deserialize(reader);
+		}
 		DocumentSetRoot(o);
 		// The new root is set before clearing the flag, so a DocumentSetRoot that marks the
 		// document dirty is overridden.

@@ -166,7 +166,7 @@ namespace TeachersFriend
 
 			try {
 
-				dlgFileOpen.InitialDirectory = Application.ExecutablePath; 
+				dlgFileOpen.InitialDirectory = Application.StartupPath; 
 
 				System.Text.StringBuilder sb = new StringBuilder();
 
@@ -194,8 +194,9 @@ namespace TeachersFriend
 				
 			
 			}
-			catch {
-				
+			catch(Exception ex) {
+				frmCLRExceptionTree frm = new frmCLRExceptionTree("Fehler", ex);
+				frm.ShowDialog_NoDetails(GenericsLib.ExceptionHelper.eDlgErrorType.eFatal, "Die Datei konnte nicht geöffnet werden.");
 			}
 
 
@@ -317,7 +318,7 @@ namespace TeachersFriend
 		/// </summary>
 		private void GenericSaveAs(TeachersFriend.frmDocBase Doc2Save) {
 			try {
-				dlgFileOpen.InitialDirectory = Application.ExecutablePath; 
+				dlgFileSave.InitialDirectory = Application.StartupPath; 
 				dlgFileSave.Filter = Doc2Save.DocumentTypeInfo.GetFileDialogFilterString();
 				dlgFileSave.AddExtension = true;
 				dlgFileSave.CheckPathExists = true;
@@ -469,13 +470,9 @@ namespace TeachersFriend
 				}
 
 				// Get our CommandLine - to be able to open files!
-				string s = Environment.CommandLine.Substring(Application.StartupPath.Length);
-				// After the startup path is cut off, the first token is skipped. Each later
-				// space-separated token is treated as a file name, with surrounding quotes
-				// removed.
-				s = s.Trim();
-
-				string[] sAr = s.Split(' ');
+				// The first argument, the program itself, is skipped. Each later argument is a
+				// file name, which may contain spaces.
+				string[] sAr = Environment.GetCommandLineArgs();
 
 				// The startup wizard appears only when no file names were passed on the command
 				// line.

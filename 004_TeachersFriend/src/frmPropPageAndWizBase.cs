@@ -121,6 +121,7 @@ namespace TeachersFriend
 							frmE.DlgCaptionText = e.InformUserInfoText;
 						}
 						frmE.ShowDialog();
+						frmE.Dispose();
 				
 					}
 

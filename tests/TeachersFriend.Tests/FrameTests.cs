@@ -60,6 +60,19 @@ namespace TeachersFriend.Tests
         }
 
         [Fact]
+        public void MenuShortcutsAreDistinct()
+        {
+            frmFrame frame = UiDriver.Frame();
+            System.Collections.Generic.List<ToolStripMenuItem> items = new System.Collections.Generic.List<ToolStripMenuItem>();
+            foreach (MenuStrip ms in frame.Controls.OfType<CommandBarManager>().Single().Controls.OfType<MenuStrip>())
+                foreach (ToolStripMenuItem top in ms.Items.OfType<ToolStripMenuItem>())
+                    items.AddRange(top.DropDownItems.OfType<ToolStripMenuItem>().Where(i => i.ShortcutKeys != Keys.None));
+            Assert.Equal(Keys.Control | Keys.V, items.Single(i => i.Text == "Einfügen").ShortcutKeys);
+            Assert.Equal(items.Count, items.Select(i => i.ShortcutKeys).Distinct().Count());
+            frame.Dispose();
+        }
+
+        [Fact]
         public void StartWizardChoiceReachesFrameCommand()
         {
             frmFrame frame = UiDriver.Frame();

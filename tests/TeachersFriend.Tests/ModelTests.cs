@@ -122,6 +122,14 @@ namespace TeachersFriend.Tests
                 Assert.Equal(25 - 5 * i, ti.NoteKey.NoteStepGet(i).FromPoints);
                 Assert.Equal(i == 0 ? 30m : 29.5m - 5 * i, ti.NoteKey.NoteStepGet(i).ToPoints);
             }
+            RepairInfo ri = new RepairInfo();
+            ti.NoteKey.ConsistanceEnsureValid(ri);
+            Assert.Equal(new RepairInfo().GetInfoText(), ri.GetInfoText());
+            // a gap between marks 5 and 6
+            ti.NoteKey.NoteStepGet(5).ToPoints = 4;
+            Assert.False(ti.NoteKey.ConsistanceIsValid());
+            ti.NoteKey.NoteStepGet(5).ToPoints = 4.5m;
+            Assert.True(ti.NoteKey.ConsistanceIsValid());
             Assert.Equal(1, ti.NoteKey.Points2Note(25));
             Assert.Equal(2, ti.NoteKey.Points2Note(24.5m));
             Assert.Equal(6, ti.NoteKey.Points2Note(0));
@@ -205,6 +213,10 @@ namespace TeachersFriend.Tests
             Assert.Equal(1, sp[2].PresentAtTestsCount);
             // class average from the pupils' averages: 4, 3, 1
             Assert.Equal(2.67m, sg.AverageNote.GetAverageNote(2));
+            Assert.Same(g.PupilGet(2), sg.BestPupil);
+            Assert.Equal(1m, sg.BestNote);
+            Assert.Same(g.PupilGet(0), sg.WorstPupil);
+            Assert.Equal(4m, sg.WorstNote);
         }
 
         [Fact]

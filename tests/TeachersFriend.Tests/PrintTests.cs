@@ -99,6 +99,12 @@ namespace TeachersFriend.Tests
             Assert.Equal(17, pb.Point2RealFrontSidePoint(20));
             Assert.Equal(22, pb.Point2RealFrontSidePointTop(20));
             Assert.Equal(210 - 3 - 60, pb.Point2RealBackSidePoint(60));
+            // turned: the bottom offset is the far edge, and backs stay mirrored
+            ps.Landscape = true;
+            pb.PageSettings = ps;
+            Assert.Equal(296 + 2 - 60, pb.Point2RealBackSidePoint(60));
+            ps.Landscape = false;
+            pb.PageSettings = ps;
 
             string file = System.IO.Path.GetTempFileName();
             pb.Save(file);

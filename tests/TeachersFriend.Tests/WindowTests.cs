@@ -47,6 +47,46 @@ namespace TeachersFriend.Tests
                     yield return s;
         }
 
+        static T Pane<T>(Control parent) where T : Control
+        {
+            foreach (Control c in parent.Controls)
+            {
+                if (c is T) return (T)c;
+                T found = Pane<T>(c);
+                if (found != null) return found;
+            }
+            return null;
+        }
+
+        [Fact]
+        public void OverviewOpensTestPaneAndPanesCountTheirOwnFigures()
+        {
+            Grade g = ModelTests.SampleGrade();
+            frmGradeMan gm = ClassWindow(g);
+            ctlGradeOverview overview = Pane<ctlGradeOverview>(gm);
+            ListView rows = Pane<ListView>(overview);
+            // the frame stays hidden, so the list gets its handle here, as a shown one has
+            Assert.NotEqual(IntPtr.Zero, rows.Handle);
+            rows.Items[0].Selected = true;
+            MenuItem open = (MenuItem)typeof(ctlGradeOverview).GetField("ctxMenuForTests_Open", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(overview);
+            open.PerformClick();
+            Application.DoEvents();
+            ctlTestCollection tests = Pane<ctlTestCollection>(gm);
+            // one graded test of its own beside the category "Schulaufgaben"
+            Assert.Equal("1", UiDriver.Get<TextBox>(tests, "txtAll").Text);
+            Assert.Equal("1", UiDriver.Get<TextBox>(tests, "txtUsed").Text);
+            Assert.Equal("0", UiDriver.Get<TextBox>(tests, "txtNotUsed").Text);
+
+            gm.TvwShowObjectByType(new PupilFilteredTestContainer(g.PupilGet(2), g), null);
+            Application.DoEvents();
+            ctlPupilTestResults pupil = Pane<ctlPupilTestResults>(gm);
+            // Cora missed "Ex 1" and has no points in "SA 1" yet
+            Assert.Equal("0", UiDriver.Get<TextBox>(pupil, "txtPresent").Text);
+            Assert.Equal("1", UiDriver.Get<TextBox>(pupil, "txtNotPresent").Text);
+            gm.DocumentDirty = false;
+            gm.Close();
+        }
+
         [Fact]
         public void TestViewShowsModelFiguresAndResultDialogChangesThem()
         {

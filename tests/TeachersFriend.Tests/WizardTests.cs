@@ -94,6 +94,22 @@ namespace TeachersFriend.Tests
         }
 
         [Fact]
+        public void GradePropertySheetKeepsStoredYear()
+        {
+            Grade g = new Grade();
+            g.GradeName = "7a";
+            g.GradeYear = "2019 / 2020";
+            PropPageCollectionAddNewGrade c = new PropPageCollectionAddNewGrade(g);
+            frmPropertyPageBase f = new frmPropertyPageBase();
+            f.InitPageCollection(c);
+            f.Show();
+            Application.DoEvents();
+            Assert.Equal("2019 / 2020", UiDriver.Get<TextBox>(f, "txtYear").Text);
+            UiDriver.Click(f, "btnOK");
+            Assert.Equal("2019 / 2020", g.GradeYear);
+        }
+
+        [Fact]
         public void ClipboardImportParsesLinesAndSkipsDuplicates()
         {
             Grade g = new Grade();

@@ -77,6 +77,7 @@ namespace TeachersFriend.Controls
 		{
 			frmTipOfTheDay f = new frmTipOfTheDay();
 			f.ShowDialog();
+			f.Dispose();
 		}
 
 		/// <summary>
@@ -91,6 +92,7 @@ namespace TeachersFriend.Controls
 			frmSplash f = new frmSplash();
 			f.AutoClose = false;
 			f.ShowDialog();
+			f.Dispose();
 		}
 
 		/// <summary>
@@ -109,6 +111,7 @@ namespace TeachersFriend.Controls
 		{
 			frmChangeLog f = new frmChangeLog();
 			f.ShowDialog();
+			f.Dispose();
 		}
 		#endregion
 

@@ -34,8 +34,11 @@ namespace TeachersFriend.GradeManager
 		{
 			ri.EnsureNotNull(m_ti_pp,"m_ti_pp");
 			if (m_lstNoteSteps.Count != 6)
+			{
 				ri.AddInfo("6 Notesteps required", "");
-			NoteStep ns6 = (NoteStep)m_lstNoteSteps[0];
+				return;
+			}
+			NoteStep ns6 = (NoteStep)m_lstNoteSteps[5];
 			if (ns6.FromPoints != 0)
 				ri.AddInfo("Note 6 do not reach 0 points", "");
 			int iZeroCntr=0;
@@ -44,7 +47,7 @@ namespace TeachersFriend.GradeManager
 				ns6 = NoteStepGet(i);
 				if (ns6.FromPoints == 0)
 					iZeroCntr++;
-				if (i<4)
+				if (ns6.FromPoints == 0)
 					ri.AddInfo("Null-Step within notekey found: " + i.ToString(),
 						"Realigning Steps");
 			}
@@ -197,7 +200,7 @@ namespace TeachersFriend.GradeManager
 				NoteStep ns = this.NoteStepGet(i);
 				if (ns.FromPoints > ns.ToPoints)
 					return false;
-				if (i<4)
+				if (i<5)
 				{
 					if ((ns.FromPoints) != (NoteStepGet(i+1).ToPoints + m_ti_pp.PointStep))
 						return false; // wrong grid

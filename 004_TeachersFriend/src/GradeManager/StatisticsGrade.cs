@@ -20,8 +20,8 @@ namespace TeachersFriend.GradeManager
 		/// <summary>
 		/// Start values outside the 1 to 6 mark range, so the first real mark replaces them.
 		/// </summary>
-		protected decimal m_dWorstNote = 8;
-		protected decimal m_dBestNote = 0;
+		protected decimal m_dWorstNote = 0;
+		protected decimal m_dBestNote = 8;
 
 		public AverageNote AverageNote
 		{get{return m_oAverage;}}
@@ -62,6 +62,18 @@ namespace TeachersFriend.GradeManager
 			if (sp.CompletedTestsCount==0)
 				return;
 			m_oAverage.AddResult(sp.AverageNote, 1);
+			// Mark 1 is the best: the lowest pupil average is the best, the highest the worst.
+			decimal dNote = sp.AverageNote.GetAverageNote(2);
+			if (dNote < m_dBestNote)
+			{
+				m_dBestNote = dNote;
+				m_oBestPup = sp.Pupil;
+			}
+			if (dNote > m_dWorstNote)
+			{
+				m_dWorstNote = dNote;
+				m_oWorstPup = sp.Pupil;
+			}
 		}
 		#endregion Input
 	}

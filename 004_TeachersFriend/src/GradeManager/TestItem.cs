@@ -150,15 +150,14 @@ namespace TeachersFriend.GradeManager
 		#region ConsistenceMethodes
 
 		/// <summary>
-		/// Grade is used for the count even when the null check before it has failed, so a missing
-		/// Grade throws here.
+		/// A missing Grade makes the item invalid without counting its pupils.
 		/// </summary>
 		public override bool ConsistanceIsValid()
 		{
 			bool b = true;
 			b &= (ParentFolder != null);
 			b &= (Grade != null);
-			if (Grade.Pupils.Count != this.m_lstTestResults.Count)
+			if (!b || Grade.Pupils.Count != this.m_lstTestResults.Count)
 				b = false;
 			return b;
 		}

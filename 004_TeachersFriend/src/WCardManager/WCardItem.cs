@@ -43,9 +43,8 @@ namespace TeachersFriend.WCardManager
         /// <returns></returns>
         public bool IsComplete()
         {
-            // A null side is not equal to "" and so counts as filled; only empty strings make a
-            // card incomplete.
-            if (FrontSideText!="" && BackSideText!="")
+            // A null or empty side makes a card incomplete.
+            if (FrontSideText!=null && FrontSideText!="" && BackSideText!=null && BackSideText!="")
                 return true;
             return false;
         }

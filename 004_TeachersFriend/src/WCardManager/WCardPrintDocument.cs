@@ -131,7 +131,8 @@ namespace TeachersFriend.WCardManager
 
             // gedreht -- Von unten rechnen -- d.h. iDelta als X-Bias übergeben
             // (aha, ich schwachi)
-            return iVirtualDistanceFromLeft - m_DeltaBottom;
+            // Mirrored as in portrait, with the bottom offset as the far edge.
+            return m_iPaperWidthMM - m_DeltaBottom - iVirtualDistanceFromLeft;
             
         }
 
@@ -499,6 +500,7 @@ namespace TeachersFriend.WCardManager
 
                 }
             }
+            borderPen.Dispose();
 
             // wenn noch Angaben zu drucken sind, aber das
             // Blatt voll ist, rufen wir nochmal auf -- :)

@@ -138,6 +138,7 @@ namespace TeachersFriend.Controls.wizPrintBias
             // Print runs synchronously, so the message below is shown only after the page has been
             // handed to the spooler.
             pd.Print();
+            pd.Dispose();
             String strInfo = "Die korregierte Testseite wurde zum Drucker gesandt.\n\r"
                 +"Die Abstände zum Rand sollten jetzt alle exakt 20 mm betragen\n\r";
             MessageBox.Show(strInfo,"Testseite",MessageBoxButtons.OK,MessageBoxIcon.Information);
@@ -183,6 +184,9 @@ namespace TeachersFriend.Controls.wizPrintBias
                 + "und tragen diese Werte in Millimeter in den Druckeinstellungsdialog ein";
             // The text is centred inside the frame rectangle, not on the page.
             PrintBias.DrawStringMM((PrintDocument)sender,ev.Graphics,strInfo,drawFont,r,sf);
+            p.Dispose();
+            drawFont.Dispose();
+            sf.Dispose();
         }
 
 	}
@@ -338,6 +342,7 @@ namespace TeachersFriend.Controls.wizPrintBias
             PrintDocument pd = new PrintDocument();
             pd.PrintPage += new PrintPageEventHandler (this.BiasPrintPage);
             pd.Print();
+            pd.Dispose();
             String strInfo = "Die Testseite wurde zum Drucker gesandt.\n\r"
                 + "Zur Eingabe der Kalibrierungswerte wechseln Sie auf die nächste\n\r"
                 +"Seite über die 'WEITER'-Schaltfläche.";
@@ -377,6 +382,9 @@ namespace TeachersFriend.Controls.wizPrintBias
                 + "Bitte messen Sie die Abstände des Rahmens zum jeweiligen Seitenrand\n\r"
                 + "und tragen diese Werte in Millimeter in den Druckeinstellungsdialog ein";
             PrintBias.DrawStringMM((PrintDocument)sender,ev.Graphics,strInfo,drawFont,r,sf);
+            p.Dispose();
+            drawFont.Dispose();
+            sf.Dispose();
         }
 	}
 

@@ -117,11 +117,11 @@ namespace TeachersFriend.GradeManager.UI
 
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return m_oPupil.GetHashCode() ^ m_oTestContainer.GetHashCode();
 		}
 
 		/// <summary>
-		/// Compares by pupil and container reference; GetHashCode still uses the object identity.
+		/// Compares by pupil and container reference; GetHashCode is built from the same two.
 		/// </summary>
 		public override bool Equals(object obj)
 		{

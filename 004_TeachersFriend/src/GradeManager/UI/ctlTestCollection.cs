@@ -110,6 +110,8 @@ namespace TeachersFriend.GradeManager.UI
 				oCtxA.SubItemAdd("-");
 			}
 
+			// The sub-category averages added so far are no tests; they stay out of the test counts.
+			int iSubCategoryAdds = oNoteCollection.GetAddCount();
 			CCtxMenuAdaptor oCtxA2;
 			foreach(TestItem oT in this.m_oTestCollection.TestItems)
 			{
@@ -153,11 +155,11 @@ namespace TeachersFriend.GradeManager.UI
 			this.ctlHint.Visible = bHasHiddenResults;
 			this.lblDetaiInfoDetails.Text = m_oTestCollection.GetDisplayText();
 			this.txtAll.Text = this.m_oTestCollection.TestItems.Count.ToString();
-			// Derived as test count minus results added. Example: 5 tests, 3 complete and no
-			// sub-categories gives 2.
-			this.txtNotUsed.Text = (this.m_oTestCollection.TestItems.Count - oNoteCollection.GetAddCount()).ToString();
+			// Derived as test count minus tests added. Example: 5 tests, 3 complete gives 2,
+			// whatever the sub-categories.
+			this.txtNotUsed.Text = (this.m_oTestCollection.TestItems.Count - (oNoteCollection.GetAddCount() - iSubCategoryAdds)).ToString();
 			this.txtAverage.Text = oNoteCollection.GetAverageNoteString();
-			this.txtUsed.Text = oNoteCollection.GetAddCountString();
+			this.txtUsed.Text = (oNoteCollection.GetAddCount() - iSubCategoryAdds).ToString();
 			
 			lvwDetails.ListViewFill(cH);
 		}

@@ -1013,7 +1013,12 @@ namespace TeachersFriend.GradeManager.UI
 					DocumentDirty = true;
 				
 				}
-				catch{}
+				catch(Exception ex)
+				{
+					GenericsLib.ExceptionHelper.frmCLRExceptionTree frmError = new GenericsLib.ExceptionHelper.frmCLRExceptionTree("Fehler bei der Noteneingabe.", ex);
+					frmError.ShowDialog();
+					frmError.Dispose();
+				}
 			}
 		}
 	

@@ -107,6 +107,7 @@ namespace TeachersFriend.GradeManager.UI.wizAddNewGrade
 			this.txtYear.Size = new System.Drawing.Size(104, 20);
 			this.txtYear.TabIndex = 2;
 			this.txtYear.Text = "";
+			this.txtYear.TextChanged += new System.EventHandler(this.txtYear_TextChanged);
 			this.txtYear.Leave += new System.EventHandler(this.txtCommonLeave);
 			// 
 			// label2
@@ -175,7 +176,9 @@ namespace TeachersFriend.GradeManager.UI.wizAddNewGrade
 			else 
 				iYear = actTime.Year-1;
 			sYear = iYear.ToString()+ " / " + (iYear+1).ToString(); 
-			m_Grade.GradeYear = sYear;
+			// Only a new class gets the current school year; an edited one keeps its own.
+			if ( m_Grade.GradeYear == "" )
+				m_Grade.GradeYear = sYear;
 		}
 
 		private void textBox1_TextChanged(object sender, System.EventArgs e)

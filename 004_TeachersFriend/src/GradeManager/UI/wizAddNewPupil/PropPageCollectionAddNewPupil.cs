@@ -69,6 +69,7 @@ namespace TeachersFriend.GradeManager.UI.wizAddNewPupil
 			{
 				GenericsLib.ExceptionHelper.frmCLRExceptionTree frmError = new GenericsLib.ExceptionHelper.frmCLRExceptionTree("Fehler beim Hinzufügen eines Schülers.\r\nGgf. ist ein Schüler mit diesem Namen bereits vorhanden.\r\nDie Kombination Vorname/Nachname muss eindeutig in einer Klasse sein.", e);
 				frmError.ShowDialog();
+				frmError.Dispose();
 				// Keeps the wizard open so the name can be changed.
 				fvea.FinalValid = false;
 				fvea.InformUser = false;

@@ -183,23 +183,22 @@ namespace TeachersFriend.GradeManager.UI.wizAddNewPupilMultiple
 		{
 			try
 			{
-				dlgFileOpen.InitialDirectory = System.Windows.Forms.Application.ExecutablePath;
+				dlgFileOpen.InitialDirectory = System.Windows.Forms.Application.StartupPath;
 				DocTypeGrade doc = new DocTypeGrade();
 				dlgFileOpen.Filter = doc.GetFileDialogFilterString();
 			
 				if(dlgFileOpen.ShowDialog() == DialogResult.OK)
 				{
-					this.txtFilename.Text = dlgFileOpen.FileName;
-				
 					ObjectSaveWrapper osw = new ObjectSaveWrapper();
 					// The wrapper loads into this empty Grade, and Object2Save is read back
 					// afterwards.
 					osw.Object2Save = new Grade();
 					bool b = osw.Load(dlgFileOpen.FileName, true);	
-					// On a false return the list keeps its previous pupils, though the file name
-					// box already shows the new file.
+					// On a false return the list and the file name box both keep the previous
+					// file.
 					if(b)
 					{
+						this.txtFilename.Text = dlgFileOpen.FileName;
 						Grade g = (Grade) osw.Object2Save;
 						ctl_SelectPupil2Import1.AvailablePupils = g.Pupils;
 					}
@@ -207,8 +206,12 @@ namespace TeachersFriend.GradeManager.UI.wizAddNewPupilMultiple
 				// Raised also when the dialog is cancelled.
 				RaiseExternalStateEvent();
 			}
-			catch
-			{}
+			catch(Exception ex)
+			{
+				GenericsLib.ExceptionHelper.frmCLRExceptionTree frmError = new GenericsLib.ExceptionHelper.frmCLRExceptionTree("Fehler beim Laden der Schülerliste.", ex);
+				frmError.ShowDialog();
+				frmError.Dispose();
+			}
 		}
 	}
 }

@@ -42,8 +42,11 @@ namespace TeachersFriend.GradeManager.UI.wizAddNewTestItem
 			base.BeforePageEnter ();
 			Trace.WriteLine("PageEnterViaNextButton");
 			// Spin-box limits depend on PointsMax and PointStep, which earlier pages may have
-			// changed, so they are reset on every entry.
+			// changed, so they are reset on every entry; values clamped to them set off no
+			// handler.
+			m_bNoAutoChanges = true ;
 			ConfigureNumericUpDowns() ;
+			m_bNoAutoChanges = false ;
 		}
 
 
