@@ -46,10 +46,11 @@ namespace TeachersFriend.GradeManager
 			{
 				ns6 = NoteStepGet(i);
 				if (ns6.FromPoints == 0)
+				{
 					iZeroCntr++;
-				if (ns6.FromPoints == 0)
 					ri.AddInfo("Null-Step within notekey found: " + i.ToString(),
 						"Realigning Steps");
+				}
 			}
 		}
 

@@ -157,9 +157,10 @@ namespace TeachersFriend.GradeManager.UI
 			this.txtAll.Text = this.m_oTestCollection.TestItems.Count.ToString();
 			// Derived as test count minus tests added. Example: 5 tests, 3 complete gives 2,
 			// whatever the sub-categories.
-			this.txtNotUsed.Text = (this.m_oTestCollection.TestItems.Count - (oNoteCollection.GetAddCount() - iSubCategoryAdds)).ToString();
+			int iTestAdds = oNoteCollection.GetAddCount() - iSubCategoryAdds;
+			this.txtNotUsed.Text = (this.m_oTestCollection.TestItems.Count - iTestAdds).ToString();
 			this.txtAverage.Text = oNoteCollection.GetAverageNoteString();
-			this.txtUsed.Text = (oNoteCollection.GetAddCount() - iSubCategoryAdds).ToString();
+			this.txtUsed.Text = iTestAdds.ToString();
 			
 			lvwDetails.ListViewFill(cH);
 		}
