@@ -54,7 +54,7 @@ namespace GenericsLib
 		/// </summary>
 		public void AttributeAddOrSet(GenAttrib nga)
 		{
-			GenAttrib ga = (GenAttrib) AttributeFind(nga.Name);
+			GenAttrib ga = AttributeFind(nga.Name);
 			if( ga != null )
 				ga.Value = nga.Value;
 			else
@@ -62,7 +62,7 @@ namespace GenericsLib
 		}
 		public void AttributeAddOrSet(string sName, string sValue)
 		{
-			GenAttrib ga = (GenAttrib) AttributeFind(sName);
+			GenAttrib ga = AttributeFind(sName);
 			if( ga != null )
 				ga.Value = sValue;
 			else

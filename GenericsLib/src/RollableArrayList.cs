@@ -39,7 +39,7 @@ namespace GenericsLib
 		/// Moves the object to the end. After RemoveAt the list is one shorter, so iCount-1 is the
 		/// append slot: with 4 items, the item at 1 is reinserted at 3.
 		/// </summary>
-		public void	ElementMoveLase(object o)
+		public void	ElementMoveLast(object o)
 		{
 			int iCount = this.Count;
 			for(int t=0;t<iCount; t++)

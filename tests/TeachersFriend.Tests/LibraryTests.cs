@@ -67,7 +67,7 @@ namespace TeachersFriend.Tests
             l.AddRange(new object[] { "a", "b", "c", "d" });
             l.ElementMoveFirst(l[2]);
             Assert.Equal("cabd", string.Concat(l.ToArray()));
-            l.ElementMoveLase(l[1]);
+            l.ElementMoveLast(l[1]);
             Assert.Equal("cbda", string.Concat(l.ToArray()));
             l.ElementMoveUp(l[0]);
             l.ElementMoveDown(l[3]);

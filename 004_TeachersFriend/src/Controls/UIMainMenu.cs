@@ -22,14 +22,14 @@ namespace TeachersFriend.Controls
         {
             get
             {
-                return (frmFrame)this.m_f;
+                return (frmFrame)this.m_oForm;
             }
         }
 		public UIMainMenu(frmFrame f)
 		{
             // Set before any submenu is built, because each submenu's constructor already creates
             // its items and runs UpdateUIState.
-            this.m_f = f;
+            this.m_oForm = f;
 
             // Menus appear in call order, and the toolbar buttons added by the submenus follow the
             // same order.

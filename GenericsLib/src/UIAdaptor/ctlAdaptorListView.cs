@@ -104,7 +104,7 @@ namespace GenericsLib.UIAdaptor
 			object oSelectedObj = GetSelectedInnerObject();
 
 			int iSub = lvwDetails.Items.Count - adaRoot.SubItemCount; 
-			// Remove to many elements
+			// Remove too many elements
 			if(iSub > 0)
 			{
 				for(int i=0; i<iSub; i++)
@@ -139,8 +139,7 @@ namespace GenericsLib.UIAdaptor
 				}
 				if(lvwDetails.SmallImageList != null)
 				{
-					int iImage = ada.ImageIdx;
-					item.ImageIndex = iImage;
+					item.ImageIndex = ada.ImageIdx;
 				}
 				if(ada is CAdaptorWidth)
 				{
@@ -164,7 +163,7 @@ namespace GenericsLib.UIAdaptor
 			{
 				CAdaptor ada = adaParent.SubItemGet(i);
 				System.Windows.Forms.ListViewItem.ListViewSubItem lvSubItem = 
-					lvi.SubItems.Add(adaParent.SubItemGet(i).DisplayText);
+					lvi.SubItems.Add(ada.DisplayText);
 				if(ada is CAdaptorWidth)
 				{
 					lvSubItem.BackColor = ((CAdaptorWidth)ada).Color;
@@ -183,49 +182,43 @@ namespace GenericsLib.UIAdaptor
 		{
 			if(lvwDetails.SelectedItems.Count == 0)
 				return null;
-			ListViewItem lvItem = lvwDetails.SelectedItems[0];
-			CAdaptor caResult = (CAdaptor)lvItem.Tag;
-			return caResult;
+			return (CAdaptor)lvwDetails.SelectedItems[0].Tag;
 		}
 
-		public ArrayList GetAdaptors(eWorkOnThisAdaptorItems eWich2Get)
+		public ArrayList GetAdaptors(eWorkOnThisAdaptorItems eWhich2Get)
 		{
 			ArrayList lstResult = new ArrayList();
-			if(eWich2Get == eWorkOnThisAdaptorItems.eCheckedListItems)
+			if(eWhich2Get == eWorkOnThisAdaptorItems.eCheckedListItems)
 			{
 				foreach (ListViewItem lvi in lvwDetails.CheckedItems)
 				{
-					CAdaptor adaTemp = (CAdaptor)lvi.Tag;
-					lstResult.Add(adaTemp);
+					lstResult.Add((CAdaptor)lvi.Tag);
 				}
 			}
 			else
 			{
 				foreach (ListViewItem lvi in lvwDetails.SelectedItems)
 				{
-					CAdaptor adaTemp = (CAdaptor)lvi.Tag;
-					lstResult.Add(adaTemp);
+					lstResult.Add((CAdaptor)lvi.Tag);
 				}
 			}
 			return lstResult;
 		}
-		public ArrayList GetInnerObjects(eWorkOnThisAdaptorItems eWich2Get)
+		public ArrayList GetInnerObjects(eWorkOnThisAdaptorItems eWhich2Get)
 		{
 			ArrayList lstResult = new ArrayList();
-			if(eWich2Get == eWorkOnThisAdaptorItems.eCheckedListItems)
+			if(eWhich2Get == eWorkOnThisAdaptorItems.eCheckedListItems)
 			{
 				foreach (ListViewItem lvi in lvwDetails.CheckedItems)
 				{
-					CAdaptor adaTemp = (CAdaptor)lvi.Tag;
-					lstResult.Add(adaTemp.WrappedObject);
+					lstResult.Add(((CAdaptor)lvi.Tag).WrappedObject);
 				}
 			}
 			else
 			{
 				foreach (ListViewItem lvi in lvwDetails.SelectedItems)
 				{
-					CAdaptor adaTemp = (CAdaptor)lvi.Tag;
-					lstResult.Add(adaTemp.WrappedObject);
+					lstResult.Add(((CAdaptor)lvi.Tag).WrappedObject);
 				}
 			}
 			return lstResult;

@@ -116,7 +116,7 @@ namespace GenericsLib.UIAdaptor
 					nodParent.Nodes.Add("New Dummy Node");
 				}
 			}
-			// Remove to many elements
+			// Remove too many elements
 			if(iSub > 0)
 			{
 				for(int i=0; i<iSub; i++)
@@ -142,8 +142,8 @@ namespace GenericsLib.UIAdaptor
 				return;
 
 			// Every node's Tag must be a CAdaptor, or this cast throws.
-			Object o = ((CAdaptor)tn.Tag).WrappedObject;
 			CAdaptor ada = (CAdaptor)tn.Tag;
+			Object o = ada.WrappedObject;
 			// Set Image explicitly per element
 			if(ada.ImageIdx != -1)
 			{
@@ -251,8 +251,7 @@ namespace GenericsLib.UIAdaptor
 			TreeNode no = tvw.SelectedNode;
 			if(no == null)
 				return null;
-			CAdaptor ada = (CAdaptor)no.Tag;
-			return ada;
+			return (CAdaptor)no.Tag;
 		}
 
 		private void tvw_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)

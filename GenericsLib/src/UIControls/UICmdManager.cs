@@ -11,7 +11,7 @@ namespace GenericsLib.UIControls
         private CommandBarManager m_commandBarManager = new CommandBarManager();
         private CommandBar m_menuBar = new CommandBar(CommandBarStyle.Menu);
         private CommandBar m_toolBar = new CommandBar(CommandBarStyle.ToolBar);
-        protected System.Windows.Forms.Form m_f;
+        protected System.Windows.Forms.Form m_oForm;
 
         public CommandBar ToolBar
         {
@@ -19,16 +19,16 @@ namespace GenericsLib.UIControls
         }
         public System.Windows.Forms.Form Form
         {
-            get { return m_f;  }
+            get { return m_oForm;  }
             set 
             {
                 // Takes the manager off the previous form first, so it is hosted on one form at a
                 // time.
-                if(m_f != null)
-                    m_f.Controls.Remove(m_commandBarManager);
-                m_f = value;
-                if(m_f != null)
-                    m_f.Controls.Add(m_commandBarManager);
+                if(m_oForm != null)
+                    m_oForm.Controls.Remove(m_commandBarManager);
+                m_oForm = value;
+                if(m_oForm != null)
+                    m_oForm.Controls.Add(m_commandBarManager);
             }
         }
     
