@@ -11,7 +11,7 @@ namespace ElroRix
 	public class ctlLegendBase : System.Windows.Forms.UserControl
 	{
 		protected decimal m_dLegendSize;
-		protected float m_fLegentFontSize= 8.25F;
+		protected float m_fLegendFontSize= 8.25F;
 		protected decimal LegendSize
 		{
 			get
@@ -28,11 +28,11 @@ namespace ElroRix
 		{
 			get
 			{
-				return m_fLegentFontSize;
+				return m_fLegendFontSize;
 			}
 			set
 			{
-				m_fLegentFontSize = value;
+				m_fLegendFontSize = value;
 				// A set legend text gets its band resized to the new font size.
 				if(m_sLegendText != null)
 					LegendText = m_sLegendText;
@@ -58,7 +58,7 @@ namespace ElroRix
 				{
 					// The legend band is the font size plus 4 pixels. Example: 8.25 gives 12.25.
 					// An empty string collapses the band to zero.
-					m_dLegendSize = (decimal)(float)m_fLegentFontSize+4;
+					m_dLegendSize = (decimal)m_fLegendFontSize+4;
 				}
 				Invalidate();
 
@@ -104,7 +104,7 @@ namespace ElroRix
 			// 
 			this.Name = "ctlLegendBase";
 			this.Size = new System.Drawing.Size(280, 120);
-			this.Load += new System.EventHandler(this.ctlMultiGrafBar_Load);
+			this.Load += new System.EventHandler(this.ctlLegendBase_Load);
 			this.Paint += new System.Windows.Forms.PaintEventHandler(this.ctlLegendBase_Paint);
 
 		}
@@ -123,7 +123,7 @@ namespace ElroRix
 			}
 		}
 
-		private void ctlMultiGrafBar_Load(object sender, System.EventArgs e)
+		private void ctlLegendBase_Load(object sender, System.EventArgs e)
 		{
 		
 		}
@@ -137,13 +137,13 @@ namespace ElroRix
 				rec.Y = 0 ;
 				// Vertical mode puts the legend below the canvas; horizontal mode puts it on the
 				// left, shifting the canvas right.
-				rec.Height	=(int)((decimal)Height - LegendSize)  ; 
+				rec.Height	=(int)(Height - LegendSize)  ; 
 				rec.Width	= Width  ; 
 			}
 			else // eHorizontal
 			{
 				rec.Y = 0 ;
-				rec.Width = (int)((decimal)Width - LegendSize);
+				rec.Width = (int)(Width - LegendSize);
 				rec.X =(int) LegendSize ;
 				rec.Height	= Height ; 
 
@@ -176,7 +176,7 @@ namespace ElroRix
 			Rectangle rec = this.GetCanvasClientRec();
 
 
-			Font oLegendFont = new Font("Microsoft Sans Serif", (float)m_fLegentFontSize, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
+			Font oLegendFont = new Font("Microsoft Sans Serif", m_fLegendFontSize, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 
 			RectangleF recfLabel = new RectangleF();
 
@@ -190,17 +190,17 @@ namespace ElroRix
 			{
 				recfLabel.Y = rec.Bottom  ;
 				recfLabel.X = 0 ;
-				recfLabel.Width = (float)base.Width;
+				recfLabel.Width = base.Width;
 				// The label fills whatever the canvas leaves over, which is the LegendSize band.
-				recfLabel.Height = (float)(base.Height - rec.Height); 
+				recfLabel.Height = base.Height - rec.Height; 
 				strFormat.FormatFlags = StringFormatFlags.DirectionRightToLeft;
 			}
 			else
 			{
 				recfLabel.X = 0 ;
 				recfLabel.Y = 0 ;
-				recfLabel.Width = (float)(base.Width-rec.Width);
-				recfLabel.Height = (float)base.Height; 
+				recfLabel.Width = base.Width-rec.Width;
+				recfLabel.Height = base.Height; 
 				strFormat.FormatFlags = StringFormatFlags.DirectionVertical;
 			}
 

@@ -14,8 +14,8 @@ namespace ElroRix
 	{
 		private System.ComponentModel.IContainer components = null;
 
-		protected decimal m_iCanvasMax;
-		protected decimal m_iCanvasMin;
+		protected decimal m_dCanvasMax;
+		protected decimal m_dCanvasMin;
 
 		protected ArrayList m_SectionNames = new ArrayList();
 		protected ArrayList m_SingleBars = new ArrayList();
@@ -33,8 +33,8 @@ namespace ElroRix
 
 		public void ValueRangesSet(decimal dValLower, decimal dValHigher) 
 		{
-			m_iCanvasMin = dValLower;
-			m_iCanvasMax = dValHigher;
+			m_dCanvasMin = dValLower;
+			m_dCanvasMax = dValHigher;
 			ResizeControls();
 		}
 
@@ -44,7 +44,7 @@ namespace ElroRix
 			for( int i = 0; i<m_SingleBars.Count;i++)
 			{
 				ctlSingleGrafBar sgb1 = (ctlSingleGrafBar)m_SingleBars[i];
-				sgb1.BarValueHigher = (decimal)arrValues[i];
+				sgb1.BarValueHigher = arrValues[i];
 			}
 		}
 		#endregion
@@ -110,11 +110,11 @@ namespace ElroRix
 			{
 				ctlSingleGrafBar sgb1 = new ctlSingleGrafBar();
 				sgb1.CtlOrientation = eCtlOrientation.eVertical;
-				sgb1.BarWidthPercence = 80;
+				sgb1.BarWidthPercent = 80;
 				// Only the outer bars draw their outer edge line, so adjacent bars do not double
 				// the separator.
-				sgb1.DrawEdgeBeforeLine = (0==i)?true:false;
-				sgb1.DrawEdgeAfterLine = (i==m_SectionNames.Count-1)?true:false;
+				sgb1.DrawEdgeBeforeLine = (0==i);
+				sgb1.DrawEdgeAfterLine = (i==m_SectionNames.Count-1);
 				sgb1.CanvasCenterLine = false;
 				m_SingleBars.Add(sgb1);
 				Controls.Add(sgb1);
@@ -137,8 +137,8 @@ namespace ElroRix
 			for(int i=0;i<m_SingleBars.Count;i++)
 			{
 				ctlSingleGrafBar sgb1 = (ctlSingleGrafBar)m_SingleBars[i];
-				sgb1.CanvasValueMax= m_iCanvasMax;
-				sgb1.CanvasValueMin = m_iCanvasMin;
+				sgb1.CanvasValueMax= m_dCanvasMax;
+				sgb1.CanvasValueMin = m_dCanvasMin;
 				sgb1.Width = iWidth ;
 				sgb1.Left = iWidth *i ;
 				sgb1.Height = rec.Height   ;

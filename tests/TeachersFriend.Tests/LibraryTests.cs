@@ -203,7 +203,7 @@ namespace TeachersFriend.Tests
             using (System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(last.Width, last.Height))
             using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(bmp))
             {
-                UiDriver.Call(last, "ctlBarGraf1_Paint", last, new PaintEventArgs(g, last.ClientRectangle));
+                UiDriver.Call(last, "ctlSingleGrafBar_Paint", last, new PaintEventArgs(g, last.ClientRectangle));
                 int edge = System.Drawing.Color.DarkGray.ToArgb();
                 Assert.Equal(edge, bmp.GetPixel(last.Width - 1, last.Height / 3).ToArgb());
                 Assert.NotEqual(edge, bmp.GetPixel(last.Width / 2, last.Height - 1).ToArgb());

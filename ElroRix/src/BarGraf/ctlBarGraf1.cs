@@ -10,15 +10,15 @@ namespace ElroRix.BarGraf
 	/// </summary>
 	public class ctlBarGraf1 : System.Windows.Forms.UserControl
 	{
-		protected decimal m_iBarmax;
-		protected decimal m_iBarmin;
+		protected decimal m_dBarMax;
+		protected decimal m_dBarMin;
 		private System.ComponentModel.Container components = null;
 
 		protected Brush m_oFrameColor = Brushes.DarkGray;
 		protected bool m_bDrawFrame = true;
 		protected bool m_bDrawCenterLine = true;
 		protected int m_iSections= 6;
-		protected decimal m_iMax = 6;
+		protected decimal m_dMax = 6;
 		protected Brush m_oBarColor = Brushes.OrangeRed;
 
 		public ctlBarGraf1()
@@ -66,7 +66,7 @@ namespace ElroRix.BarGraf
 		}
 
 	
-		public void GraficsUpdate()
+		public void GraphicsUpdate()
 		{
 		
 		}
@@ -126,11 +126,11 @@ namespace ElroRix.BarGraf
 		{
 			get
 			{
-				return m_iMax;
+				return m_dMax;
 			}
 			set
 			{
-				m_iMax = value;
+				m_dMax = value;
 			}
 		}
 
@@ -138,11 +138,11 @@ namespace ElroRix.BarGraf
 		{
 			get
 			{
-				return m_iBarmax;
+				return m_dBarMax;
 			}
 			set
 			{
-				m_iBarmax = value;
+				m_dBarMax = value;
 				Invalidate();
 			}
 		}
@@ -151,11 +151,11 @@ namespace ElroRix.BarGraf
 		{
 			get
 			{
-				return m_iBarmin;
+				return m_dBarMin;
 			}
 			set
 			{
-				m_iBarmin = value;
+				m_dBarMin = value;
 				Invalidate();
 			}
 		}
@@ -178,8 +178,8 @@ namespace ElroRix.BarGraf
 
 		public void BarValueSet(decimal dBarValLower,decimal dBarValHigher)
 		{
-			m_iBarmin = dBarValLower;
-			m_iBarmax = dBarValHigher;
+			m_dBarMin = dBarValLower;
+			m_dBarMax = dBarValHigher;
 			Invalidate();
 		}
 
@@ -203,13 +203,13 @@ namespace ElroRix.BarGraf
 		private void DrawBar(PaintEventArgs e)
 		{
 			// Zeichne den Balken
-			if(new decimal(0) == m_iMax)
+			if(new decimal(0) == m_dMax)
 				return;
 			
 			// Scales values to pixels as Width/CanvasValueMax, so values are taken to start at
 			// zero. Example: width 312, max 6, lower 2 gives a left edge of 104.
-			int iLeft = (int)((decimal)(Width)/(m_iMax)*m_iBarmin);
-			int iWidth = (int)((decimal)(Width)/(m_iMax)*(m_iBarmax-m_iBarmin));
+			int iLeft = (int)(Width/m_dMax*m_dBarMin);
+			int iWidth = (int)(Width/m_dMax*(m_dBarMax-m_dBarMin));
 			// Keeps a zero or reversed range visible as a 1-pixel sliver.
 			if(iWidth <=0) iWidth = 1;
 
@@ -230,11 +230,11 @@ namespace ElroRix.BarGraf
 				return;
 			// Integer spacing; any remainder leaves the last section wider. A negative count draws
 			// nothing here.
-			int iAbstand = this.Width / m_iSections;
+			int iSpacing = this.Width / m_iSections;
 			using(Pen p = new Pen(Color.LightGray,1))
 			for(int i = 0;i<m_iSections;i++)
 			{
-					e.Graphics.DrawLine(p,new Point(i*iAbstand,0),new Point(i*iAbstand,Height));
+					e.Graphics.DrawLine(p,new Point(i*iSpacing,0),new Point(i*iSpacing,Height));
 			}
 		}
 

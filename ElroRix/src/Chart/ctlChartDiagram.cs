@@ -74,7 +74,7 @@ namespace ElroRix.Chart
 			this.ctlChart.BackColorAngle = 90F;
 			this.ctlChart.GridColor = System.Drawing.Color.LightGray;
 			this.ctlChart.GridLinesHorizontally = true;
-			this.ctlChart.GridLinesVertikally = true;
+			this.ctlChart.GridLinesVertically = true;
 			this.ctlChart.Location = new System.Drawing.Point(32, 24);
 			this.ctlChart.Name = "ctlChart";
 			this.ctlChart.ScaleMaxHorizontally = 0;
@@ -120,7 +120,7 @@ namespace ElroRix.Chart
 				UpdateCtl();
 			}
 		}
-		public string AxisDescriptionHorizonally
+		public string AxisDescriptionHorizontally
 		{
 			get
 			{

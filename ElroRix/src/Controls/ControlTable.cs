@@ -88,19 +88,19 @@ namespace ElroRix.Controls
 		#endregion
 
 		/// <summary>
-		/// Adds a bold, right-aligned label to the parent covering iRowSpan columns. The parent
+		/// Adds a bold, right-aligned label to the parent covering iColumnSpan columns. The parent
 		/// must be set before this is called.
 		/// </summary>
-		public Label CreateLabel(int iLine,int iRow,int iRowSpan,string sLabelText)
+		public Label CreateLabel(int iLine,int iColumn,int iColumnSpan,string sLabelText)
 		{
 			
 			Label lb1 = new System.Windows.Forms.Label();
 			this.m_ctlParent.Controls.Add(lb1);
               
 			lb1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			lb1.Location = GetControlPoint(iLine,iRow);
+			lb1.Location = GetControlPoint(iLine,iColumn);
 			lb1.Name = "lb1";
-			lb1.Size = GetControlSize(iRowSpan);
+			lb1.Size = GetControlSize(iColumnSpan);
 			lb1.TabIndex = 0;
 			lb1.Text = sLabelText;
 			lb1.TextAlign = ContentAlignment.MiddleRight;
@@ -111,13 +111,13 @@ namespace ElroRix.Controls
 		/// <summary>
 		/// Creates a read-only display field one cell wide, skipped by tab navigation.
 		/// </summary>
-		public TextBox CreateTextBox(int iLine,int iRow)
+		public TextBox CreateTextBox(int iLine,int iColumn)
 		{
 			   
 			System.Windows.Forms.TextBox tb1= new System.Windows.Forms.TextBox();
 			this.m_ctlParent.Controls.Add(tb1);
             
-			tb1.Location = GetControlPoint(iLine,iRow);
+			tb1.Location = GetControlPoint(iLine,iColumn);
 			tb1.Name = "tb1";
 			tb1.ReadOnly = true;
 			tb1.TabStop = false;
@@ -129,12 +129,12 @@ namespace ElroRix.Controls
 			return tb1;
 		}
 
-		public NumericUpDown CreateNumericUpDown(int iLine,int iRow)
+		public NumericUpDown CreateNumericUpDown(int iLine,int iColumn)
 		{
 			System.Windows.Forms.NumericUpDown nud1 = new System.Windows.Forms.NumericUpDown();
 			this.m_ctlParent.Controls.Add(nud1);
             
-			nud1.Location = GetControlPoint(iLine,iRow);
+			nud1.Location = GetControlPoint(iLine,iColumn);
 			nud1.Name = "nud1";
 			nud1.Size = GetControlSize(1);
 			// Tab order follows the line index, so inputs are tabbed through top to bottom.
@@ -147,17 +147,17 @@ namespace ElroRix.Controls
 		}
 		 
 		#region Helper
-		protected Point GetControlPoint(int iLine,int iRow)
+		protected Point GetControlPoint(int iLine,int iColumn)
 		{
-			// iLine picks the row (y) and iRow picks the column (x), despite the names. Example:
-			// line 2, column 1 at defaults gives (100, 88).
-			return new Point(m_ictlLeft + (iRow*m_ictlWidth),m_ictlTop+iLine*m_ictlHeight);
+			// iLine picks the row (y) and iColumn the column (x). Example: line 2, column 1 at
+			// defaults gives (100, 88).
+			return new Point(m_ictlLeft + (iColumn*m_ictlWidth),m_ictlTop+iLine*m_ictlHeight);
 		}
 
-		protected Size GetControlSize(int iRowSpan)
+		protected Size GetControlSize(int iColumnSpan)
 		{
 			// The span multiplies only the width; every cell is exactly one CellHeight tall.
-			return new Size( m_ictlWidth *iRowSpan, m_ictlHeight);
+			return new Size( m_ictlWidth *iColumnSpan, m_ictlHeight);
 		}
 
 		#endregion

@@ -11,12 +11,12 @@ namespace ElroRix.SingleGrafBar
     public class ctlSingleGrafBar : ctlLegendBase
     {               
 
-        #region 字段定义 
+        #region Fields
 
-        protected Decimal m_iCanvasMax;
-        protected Decimal m_iCanvasMin;
-        protected Decimal m_iBarmax;
-        protected Decimal m_iBarmin;
+        protected Decimal m_dCanvasMax;
+        protected Decimal m_dCanvasMin;
+        protected Decimal m_dBarMax;
+        protected Decimal m_dBarMin;
         
         private System.ComponentModel.Container components = null;
 
@@ -25,11 +25,11 @@ namespace ElroRix.SingleGrafBar
         protected bool m_bDrawEdgeBeforeLine = true;
         protected Brush m_oFrameColor = Brushes.DarkGray;
         protected Brush m_oBarColor = Brushes.Orange ;
-        protected int m_iBarWidthPercence = 50 ;
+        protected int m_iBarWidthPercent = 50 ;
 
         #endregion
 
-        #region 属性设置
+        #region Properties
 
         /// <summary>
         /// Setting this does not call Invalidate, so the change shows only on the next repaint. It
@@ -72,20 +72,20 @@ namespace ElroRix.SingleGrafBar
 
         public Decimal CanvasValueMax
         {
-            get { return m_iCanvasMax; }
+            get { return m_dCanvasMax; }
             set
             {
-                m_iCanvasMax = value;
+                m_dCanvasMax = value;
                 Invalidate();
             }
         }
 
         public Decimal CanvasValueMin
         {
-            get { return m_iCanvasMin; }
+            get { return m_dCanvasMin; }
             set
             {
-                m_iCanvasMin = value;
+                m_dCanvasMin = value;
                 Invalidate();
             }
         }
@@ -95,8 +95,8 @@ namespace ElroRix.SingleGrafBar
         /// </summary>
         public void CanvasValueSetAll(Decimal dValLower, Decimal dValHigher)
         {
-            m_iCanvasMin = dValLower;
-            m_iCanvasMax = dValHigher;
+            m_dCanvasMin = dValLower;
+            m_dCanvasMax = dValHigher;
             Invalidate();
         }
 
@@ -113,32 +113,32 @@ namespace ElroRix.SingleGrafBar
         /// Share of the canvas thickness taken by the bar. At 50, a 56 px tall canvas gets a 28 px
         /// bar.
         /// </summary>
-        public int BarWidthPercence
+        public int BarWidthPercent
         {
-            get { return m_iBarWidthPercence; }
+            get { return m_iBarWidthPercent; }
             set
             {
-                m_iBarWidthPercence = value;
+                m_iBarWidthPercent = value;
                 Invalidate();
             }
         }
 
         public Decimal BarValueHigher
         {
-            get { return m_iBarmax; }
+            get { return m_dBarMax; }
             set
             {
-                m_iBarmax = value;
+                m_dBarMax = value;
                 Invalidate();
             }
         }
 
         public Decimal BarValueLower
         {
-            get { return this.m_iBarmin; }
+            get { return this.m_dBarMin; }
             set
             {
-                this.m_iBarmin = value;
+                this.m_dBarMin = value;
                 this.Invalidate();
             }
         }
@@ -148,15 +148,15 @@ namespace ElroRix.SingleGrafBar
         /// </summary>
         public void BarValueSetAll(Decimal dBarValLower, Decimal dBarValHigher)
         {
-            this.m_iBarmin = dBarValLower;
-            this.m_iBarmax = dBarValHigher;
+            this.m_dBarMin = dBarValLower;
+            this.m_dBarMax = dBarValHigher;
             this.Invalidate();
         }
 
         #endregion
 
 
-        #region 构造函数
+        #region Constructor
 
         public ctlSingleGrafBar()
         {
@@ -165,13 +165,13 @@ namespace ElroRix.SingleGrafBar
 
         #endregion
 
-        #region 绘制系列函数
+        #region Drawing
 
         /// <summary>
         /// Needs Parent to be set, because the background is cleared to the parent's colour. The
         /// bar is filled first so the lines drawn after it stay on top.
         /// </summary>
-        private void ctlBarGraf1_Paint(object sender, PaintEventArgs e)
+        private void ctlSingleGrafBar_Paint(object sender, PaintEventArgs e)
         {
             e.Graphics.Clear(this.Parent.BackColor);
             
@@ -192,41 +192,37 @@ namespace ElroRix.SingleGrafBar
             {
                 return;
             }
-            Rectangle crec = GetBarClientRec();
-            Rectangle TobDraw;
-            TobDraw = new Rectangle();
+            Rectangle recCanvas = GetBarClientRec();
+            Rectangle rectBar = new Rectangle();
             if (this.CtlOrientation == eCtlOrientation.eVertical)
             {
-                TobDraw.X = crec.X;
-                TobDraw.Width = crec.Width;
-                decimal iHei;
-                iHei = (decimal)crec.Height;
+                rectBar.X = recCanvas.X;
+                rectBar.Width = recCanvas.Width;
+                decimal dHeight = recCanvas.Height;
                 // Scales the value to pixels: a 40 px canvas, max 100 and value 25 give 10 px.
                 // Dividing before multiplying keeps the decimal fraction until the int cast
                 // truncates it.
-                iHei = iHei / this.CanvasValueMax * this.BarValueHigher;
-                TobDraw.Height = (int)iHei;
+                dHeight = dHeight / this.CanvasValueMax * this.BarValueHigher;
+                rectBar.Height = (int)dHeight;
                 // Pushes the top edge down so the bar grows upward from the bottom: with Y 0,
                 // height 40 and bar 10, Y becomes 30.
-                TobDraw.Y = crec.Y + (crec.Height - TobDraw.Height);
-                TobDraw.Height = (int)iHei;
+                rectBar.Y = recCanvas.Y + (recCanvas.Height - rectBar.Height);
             }
             else
             {
-                TobDraw.X = crec.X;
-                TobDraw.Y = crec.Y;
-                TobDraw.Height = crec.Height;
-                Decimal iWid;
-                iWid = (Decimal)crec.Width;
+                rectBar.X = recCanvas.X;
+                rectBar.Y = recCanvas.Y;
+                rectBar.Height = recCanvas.Height;
+                Decimal dWidth = recCanvas.Width;
                 // For example, a 200 px width, max 100 and value 60 give a 120 px bar growing
                 // right from the left edge.
-                iWid = iWid / this.CanvasValueMax * this.BarValueHigher;
-                TobDraw.Width = (int)iWid;
+                dWidth = dWidth / this.CanvasValueMax * this.BarValueHigher;
+                rectBar.Width = (int)dWidth;
             }
 
-            e.Graphics.FillRectangle(this.m_oBarColor, TobDraw);
+            e.Graphics.FillRectangle(this.m_oBarColor, rectBar);
             using (Pen p = new Pen(Brushes.Black, 1))
-                e.Graphics.DrawRectangle(p, TobDraw);
+                e.Graphics.DrawRectangle(p, rectBar);
         }
 
         private void gb_Enter(object sender, EventArgs e)
@@ -235,31 +231,30 @@ namespace ElroRix.SingleGrafBar
 
         protected Rectangle GetBarClientRec()
         {
-            Rectangle crec = GetCanvasClientRec();
-            Rectangle tobret;
-            tobret = new Rectangle();
+            Rectangle recCanvas = GetCanvasClientRec();
+            Rectangle rectBar = new Rectangle();
             if (this.CtlOrientation == eCtlOrientation.eVertical)
             {
-                tobret.Y = crec.Y;
-                tobret.Height = crec.Height;
-                Decimal iWid = (Decimal)crec.Width;
+                rectBar.Y = recCanvas.Y;
+                rectBar.Height = recCanvas.Height;
+                Decimal dWidth = recCanvas.Width;
                 // For example, a 100 px width at 50 percent gives 50 px.
-                iWid = (iWid / ((Decimal)100)) * (Decimal)this.BarWidthPercence;
-                tobret.Width = (int)iWid;
+                dWidth = (dWidth / 100) * this.BarWidthPercent;
+                rectBar.Width = (int)dWidth;
                 // Centres the bar across the width: (100 - 50) / 2 = 25.
-                tobret.X = (crec.Width - tobret.Width) / 2;
+                rectBar.X = (recCanvas.Width - rectBar.Width) / 2;
             }
             else
             {
-                tobret.X = crec.X;
-                tobret.Width = crec.Width;
-                Decimal iHei = (Decimal)crec.Height;
-                iHei = (iHei / ((Decimal)100)) * (Decimal)this.BarWidthPercence;
-                tobret.Height = (int)iHei;
+                rectBar.X = recCanvas.X;
+                rectBar.Width = recCanvas.Width;
+                Decimal dHeight = recCanvas.Height;
+                dHeight = (dHeight / 100) * this.BarWidthPercent;
+                rectBar.Height = (int)dHeight;
                 // Centres the bar vertically inside the canvas, offset from its top.
-                tobret.Y = crec.Top + (crec.Height - tobret.Height) / 2;
+                rectBar.Y = recCanvas.Top + (recCanvas.Height - rectBar.Height) / 2;
             }
-            return tobret;
+            return rectBar;
         }
 
         private void DrawBottomLine(PaintEventArgs e)
@@ -269,28 +264,26 @@ namespace ElroRix.SingleGrafBar
             {
                 return;
             }
-            Rectangle crec = GetCanvasClientRec();
-            Point tobp1;
-            tobp1 = new Point();
-            Point tobp2;
-            tobp2 = new Point();
+            Rectangle recCanvas = GetCanvasClientRec();
+            Point ptStart = new Point();
+            Point ptEnd = new Point();
             if (this.CtlOrientation == eCtlOrientation.eVertical)
             {
-                tobp1.X = crec.X;
-                tobp1.Y = crec.Y + crec.Height;
-                tobp2.X = crec.Right;
-                tobp2.Y = tobp1.Y;
+                ptStart.X = recCanvas.X;
+                ptStart.Y = recCanvas.Y + recCanvas.Height;
+                ptEnd.X = recCanvas.Right;
+                ptEnd.Y = ptStart.Y;
             }
             else
             {
-                tobp1.X = crec.X;
-                tobp1.Y = crec.Y;
+                ptStart.X = recCanvas.X;
+                ptStart.Y = recCanvas.Y;
 
-                tobp2.X = tobp1.X;
-                tobp2.Y = crec.Bottom;
+                ptEnd.X = ptStart.X;
+                ptEnd.Y = recCanvas.Bottom;
             }
             using (Pen p = new Pen(this.m_oFrameColor, 1))
-                e.Graphics.DrawLine(p, tobp1, tobp2);
+                e.Graphics.DrawLine(p, ptStart, ptEnd);
         }
 
         private void DoDrawEdgeBeforeLine(PaintEventArgs e)
@@ -299,29 +292,27 @@ namespace ElroRix.SingleGrafBar
             {
                 return;
             }
-            Rectangle crec = GetCanvasClientRec();
-            Point tobp1;
-            tobp1 = new Point();
-            Point tobp2;
-            tobp2 = new Point();
+            Rectangle recCanvas = GetCanvasClientRec();
+            Point ptStart = new Point();
+            Point ptEnd = new Point();
             if (this.CtlOrientation == eCtlOrientation.eHoricontal)
             {
-                tobp1.X = crec.Left;
-                tobp1.Y = crec.Top;
+                ptStart.X = recCanvas.Left;
+                ptStart.Y = recCanvas.Top;
 
-                tobp2.X = crec.Right;
-                tobp2.Y = crec.Top;
+                ptEnd.X = recCanvas.Right;
+                ptEnd.Y = recCanvas.Top;
             }
             else
             {
-                tobp1.X = crec.Left;
-                tobp1.Y = crec.Top;
+                ptStart.X = recCanvas.Left;
+                ptStart.Y = recCanvas.Top;
 
-                tobp2.X = crec.Left;
-                tobp2.Y = crec.Bottom;
+                ptEnd.X = recCanvas.Left;
+                ptEnd.Y = recCanvas.Bottom;
             }
             using (Pen p = new Pen(this.m_oFrameColor, 1))
-                e.Graphics.DrawLine(p, tobp1, tobp2);
+                e.Graphics.DrawLine(p, ptStart, ptEnd);
         }
 
         private void DoDrawEdgeAfterLine(PaintEventArgs e)
@@ -330,33 +321,31 @@ namespace ElroRix.SingleGrafBar
             {
                 return;
             }
-            Rectangle crec = GetCanvasClientRec();
-            Point tobp1;
-            tobp1 = new Point();
-            Point tobp2;
-            tobp2 = new Point();
+            Rectangle recCanvas = GetCanvasClientRec();
+            Point ptStart = new Point();
+            Point ptEnd = new Point();
             if (this.CtlOrientation == eCtlOrientation.eHoricontal)
             {
-                tobp1.X = crec.Left;
+                ptStart.X = recCanvas.Left;
                 // Rectangle.Bottom is one past the last row, so subtracting 1 keeps the line
                 // inside the canvas.
-                tobp1.Y = crec.Bottom - 1;
+                ptStart.Y = recCanvas.Bottom - 1;
 
-                tobp2.X = crec.Right;
-                tobp2.Y = crec.Bottom - 1;
+                ptEnd.X = recCanvas.Right;
+                ptEnd.Y = recCanvas.Bottom - 1;
             }
             else
             {
                 // Right is exclusive as well, so subtracting 1 keeps the line on the last visible
                 // column.
-                tobp1.X = crec.Right - 1;
-                tobp1.Y = crec.Top;
+                ptStart.X = recCanvas.Right - 1;
+                ptStart.Y = recCanvas.Top;
 
-                tobp2.X = crec.Right - 1;
-                tobp2.Y = crec.Bottom;
+                ptEnd.X = recCanvas.Right - 1;
+                ptEnd.Y = recCanvas.Bottom;
             }
             using (Pen p = new Pen(this.m_oFrameColor, 1))
-                e.Graphics.DrawLine(p, tobp1, tobp2);
+                e.Graphics.DrawLine(p, ptStart, ptEnd);
         }
 
         private void DrawCenterLine(PaintEventArgs e)
@@ -365,44 +354,42 @@ namespace ElroRix.SingleGrafBar
             {
                 return;
             }
-            Rectangle crec = GetCanvasClientRec();
-            Point tobp1;
-            tobp1 = new Point();
-            Point tobp2;
-            tobp2 = new Point();
+            Rectangle recCanvas = GetCanvasClientRec();
+            Point ptStart = new Point();
+            Point ptEnd = new Point();
             if (this.CtlOrientation == eCtlOrientation.eHoricontal)
             {
-                tobp1.X = crec.Left;
-                // Uses half the height without adding crec.Y, so the line is centred only when the
+                ptStart.X = recCanvas.Left;
+                // Uses half the height without adding recCanvas.Y, so the line is centred only when the
                 // canvas starts at 0.
-                tobp1.Y = crec.Height / 2;
+                ptStart.Y = recCanvas.Height / 2;
 
-                tobp2.X = crec.Right;
-                tobp2.Y = tobp1.Y;
+                ptEnd.X = recCanvas.Right;
+                ptEnd.Y = ptStart.Y;
             }
             else
             {
-                // Likewise, uses half the width without adding crec.X.
-                tobp1.X = crec.Width / 2;
-                tobp1.Y = crec.Top;
+                // Likewise, uses half the width without adding recCanvas.X.
+                ptStart.X = recCanvas.Width / 2;
+                ptStart.Y = recCanvas.Top;
 
-                tobp2.X = tobp1.X;
-                tobp2.Y = crec.Bottom;
+                ptEnd.X = ptStart.X;
+                ptEnd.Y = recCanvas.Bottom;
             }
             using (Pen p = new Pen(this.m_oFrameColor, 1))
-                e.Graphics.DrawLine(p, tobp1, tobp2);
+                e.Graphics.DrawLine(p, ptStart, ptEnd);
         }
 
         #endregion
 
-        #region 对象显示事件/释放
+        #region Designer support and disposal
 
         private void InitializeComponent()
         {
-            this.Name = "ctlBarGraf1";
+            this.Name = "ctlSingleGrafBar";
             this.Size = new System.Drawing.Size(312, 56);
-            this.Load += new System.EventHandler(this.ctlBarGraf1_Load);
-            this.Paint += new System.Windows.Forms.PaintEventHandler(this.ctlBarGraf1_Paint);
+            this.Load += new System.EventHandler(this.ctlSingleGrafBar_Load);
+            this.Paint += new System.Windows.Forms.PaintEventHandler(this.ctlSingleGrafBar_Paint);
         }
 
         protected override void Dispose(bool disposing)
@@ -417,7 +404,7 @@ namespace ElroRix.SingleGrafBar
             base.Dispose(disposing);
         }
 
-        private void ctlBarGraf1_Load(object sender, EventArgs e)
+        private void ctlSingleGrafBar_Load(object sender, EventArgs e)
         {
 
         }

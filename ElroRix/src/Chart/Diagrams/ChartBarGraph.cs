@@ -46,9 +46,9 @@ namespace ElroRix.Chart.Diagrams
         }
 
         /// <summary>
-        /// The default 0.9 suggests a fraction of one scale step rather than a percentage.
+        /// The bar width in scale steps; the default 0.9 leaves a gap between neighbouring bars.
         /// </summary>
-        public float BarWidthPercence
+        public float BarWidth
         {
             get { return m_fBarWidth; }
             set
@@ -61,7 +61,7 @@ namespace ElroRix.Chart.Diagrams
         }
 
         /// <summary>
-        /// The bar stands on the base line, BarWidthPercence of one scale step wide and centred
+        /// The bar stands on the base line, BarWidth scale steps wide and centred
         /// on X.
         /// </summary>
         protected override void InternalScalerUpdated()

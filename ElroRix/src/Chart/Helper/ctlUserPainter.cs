@@ -16,7 +16,7 @@ namespace ElroRix.Chart.Helper
         private Container components;
 
         /// <summary>
-        /// The field marked H backs GridLinesVertikally and the field marked V backs
+        /// The field marked H backs GridLinesVertically and the field marked V backs
         /// GridLinesHorizontally; vertical lines step along the horizontal scale.
         /// </summary>
         private bool m_bGridH = false;
@@ -81,7 +81,7 @@ namespace ElroRix.Chart.Helper
             this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.ctlUserPainter_MouseMove);
         }
 
-        public bool GridLinesVertikally
+        public bool GridLinesVertically
         {
             get { return m_bGridH; }
             set
@@ -166,7 +166,7 @@ namespace ElroRix.Chart.Helper
                 }
             }
 
-            if (GridLinesVertikally)
+            if (GridLinesVertically)
             {
                 for (int c = 1; c < m_iMaxH; c++)
                 {
