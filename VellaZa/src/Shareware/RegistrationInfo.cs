@@ -45,16 +45,13 @@ namespace VellaZa.Shareware
 		}
 		public string GetRegName()
 		{
-			string s1;
-			s1 = GetInfo("txtFirstName");
-				
-			string s2;
-			s2 = GetInfo("txtLastName");
+			string sFirstName = GetInfo("txtFirstName");
+			string sLastName = GetInfo("txtLastName");
 
-			if(s1 == "" && s2 == "")
+			if(sFirstName == "" && sLastName == "")
 				return "<unbekannt>";
 
-			return s1 + " " + s2;
+			return sFirstName + " " + sLastName;
 		}
 		public bool IsRegistrated()
 		{
@@ -88,7 +85,7 @@ namespace VellaZa.Shareware
 		}
 		#endregion
 
-		public string GetQueryString(bool bWithURIDelimmitter, bool bWithUniqueID) 
+		public string GetQueryString(bool bWithUriDelimiter, bool bWithUniqueID) 
 		{
 			StringBuilder sb = new StringBuilder();
 			foreach(RegInfoItem inf in m_arInfos)
@@ -99,7 +96,7 @@ namespace VellaZa.Shareware
 			sRes = HttpUtility.UrlEncode(sRes);
 
 			string res = "";
-			if(bWithURIDelimmitter)
+			if(bWithUriDelimiter)
 				res += "?";
 
 			res = res  + "qri=" + sRes;
