@@ -109,7 +109,7 @@ namespace GenericsLib.UIControls
             this.Controls.Add(this.panTop);
             this.Name = "SplitPanelVertical";
             this.Size = new System.Drawing.Size(150, 368);
-            this.Load += new System.EventHandler(this.SplitPanel_Load);
+            this.Load += new System.EventHandler(this.SplitPanelVertical_Load);
             this.panTop.ResumeLayout(false);
             this.panBottom.ResumeLayout(false);
             this.ResumeLayout(false);
@@ -117,7 +117,7 @@ namespace GenericsLib.UIControls
         }
 		#endregion
 
-		private void SplitPanel_Load(object sender, System.EventArgs e)
+		private void SplitPanelVertical_Load(object sender, System.EventArgs e)
 		{
 		
 		}
