@@ -27,7 +27,7 @@ namespace TeachersFriend.Tests
             gm.MdiParent = gm.ParentFrame;
             gm.Show();
             // an MDI child of a frame that is not shown gets no Load of its own
-            UiDriver.Call(gm, "GradeMan_Load", gm, EventArgs.Empty);
+            UiDriver.Call(gm, "frmGradeMan_Load", gm, EventArgs.Empty);
             Application.DoEvents();
             UiDriver.ThrowHandlerError();
             return gm;

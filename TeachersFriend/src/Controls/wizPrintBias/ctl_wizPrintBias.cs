@@ -105,7 +105,7 @@ namespace TeachersFriend.Controls.wizPrintBias
             // ctl_wizPrintBiasFirstPrint
             // 
             this.Name = "ctl_wizPrintBiasFirstPrint";
-            this.Enter += new System.EventHandler(this.ctl_wizAddWCard_Enter);
+            this.Enter += new System.EventHandler(this.ctl_wizPrintBiasFinal_Enter);
             this.frmInfo.ResumeLayout(false);
 
         }
@@ -126,7 +126,7 @@ namespace TeachersFriend.Controls.wizPrintBias
             return true;
         }
 
-        private void ctl_wizAddWCard_Enter(object sender, System.EventArgs e)
+        private void ctl_wizPrintBiasFinal_Enter(object sender, System.EventArgs e)
         {
 
         }
@@ -286,7 +286,7 @@ namespace TeachersFriend.Controls.wizPrintBias
             // ctl_wizPrintBiasFirstPrint
             // 
             this.Name = "ctl_wizPrintBiasFirstPrint";
-            this.Enter += new System.EventHandler(this.ctl_wizAddWCard_Enter);
+            this.Enter += new System.EventHandler(this.ctl_wizPrintBiasFirstPrint_Enter);
             this.frmInfo.ResumeLayout(false);
 
         }
@@ -332,7 +332,7 @@ namespace TeachersFriend.Controls.wizPrintBias
             }
         }
 
-        private void ctl_wizAddWCard_Enter(object sender, System.EventArgs e)
+        private void ctl_wizPrintBiasFirstPrint_Enter(object sender, System.EventArgs e)
         {
 
         }

@@ -248,7 +248,7 @@ namespace TeachersFriend.GradeManager.UI
             this.ctxMenuForTests_Open.Text = "Öffnen";
             this.ctxMenuForTests_Open.Click += new System.EventHandler(this.ctxMenuForTests_Open_Click);
             this.Name = "ctlGradeOverview";
-            this.Load += new System.EventHandler(this.ctlPupilTestResults_Load);
+            this.Load += new System.EventHandler(this.ctlGradeOverview_Load);
             this.panTop.ResumeLayout(false);
 
         }
@@ -267,7 +267,7 @@ namespace TeachersFriend.GradeManager.UI
         /// The image list must be attached before rows are shown so that the row ImageIdx values
         /// resolve.
         /// </summary>
-        private void ctlPupilTestResults_Load(object sender, System.EventArgs e)
+        private void ctlGradeOverview_Load(object sender, System.EventArgs e)
         {
             this.lvwDetails.ImageList = this.imgLst;
         }

@@ -269,12 +269,12 @@ namespace TeachersFriend.GradeManager.UI
 			this.ctlHint.Size = new System.Drawing.Size(568, 40);
 			this.ctlHint.TabIndex = 47;
 			this.ctlHint.TabStop = false;
-			this.ctlHint.Load += new System.EventHandler(this.ctlInfoHintText1_Load);
+			this.ctlHint.Load += new System.EventHandler(this.ctlHint_Load);
 			// 
 			// ctlPupilOverview
 			// 
 			this.Name = "ctlPupilOverview";
-			this.Load += new System.EventHandler(this.ctlPupilTestResults_Load);
+			this.Load += new System.EventHandler(this.ctlPupilOverview_Load);
 			this.panTop.ResumeLayout(false);
 
 		}
@@ -289,7 +289,7 @@ namespace TeachersFriend.GradeManager.UI
 
 		}
 
-		private void ctlPupilTestResults_Load(object sender, System.EventArgs e)
+		private void ctlPupilOverview_Load(object sender, System.EventArgs e)
 		{
             // The row icons 4 and 5 index into imgLst, so the list must be attached before rows
             // are shown.
@@ -346,7 +346,7 @@ namespace TeachersFriend.GradeManager.UI
 			GetGradeMan().cmdDirektNoteInputMultiple(null, null);
 		}
 
-		private void ctlInfoHintText1_Load(object sender, System.EventArgs e)
+		private void ctlHint_Load(object sender, System.EventArgs e)
 		{
 		
 		}

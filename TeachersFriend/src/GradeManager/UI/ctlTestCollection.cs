@@ -326,7 +326,7 @@ namespace TeachersFriend.GradeManager.UI
 			this.ctlHint.Size = new System.Drawing.Size(584, 40);
 			this.ctlHint.TabIndex = 46;
 			this.ctlHint.TabStop = false;
-			this.ctlHint.Load += new System.EventHandler(this.ctlInfoHintText1_Load);
+			this.ctlHint.Load += new System.EventHandler(this.ctlHint_Load);
 			this.ctxMenuTestCollection.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
             this.mnuCtxTestCollectionOpen,
             this.mnuCtxTestCollectionMove,
@@ -387,7 +387,7 @@ namespace TeachersFriend.GradeManager.UI
 			this.txtAverage.Text = "";
 			this.txtAverage.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
 			this.Name = "ctlTestCollection";
-			this.Load += new System.EventHandler(this.ctlPupilTestResults_Load);
+			this.Load += new System.EventHandler(this.ctlTestCollection_Load);
 			this.panTop.ResumeLayout(false);
 		}
 
@@ -399,7 +399,7 @@ namespace TeachersFriend.GradeManager.UI
 		{
 		}
 
-		private void ctlPupilTestResults_Load(object sender, EventArgs e)
+		private void ctlTestCollection_Load(object sender, EventArgs e)
 		{
 			// The image list is attached on Load so the ImageIdx values set per row resolve to
 			// images.
@@ -452,7 +452,7 @@ namespace TeachersFriend.GradeManager.UI
 			return false;
 		}
 
-		private void ctlInfoHintText1_Load(object sender, System.EventArgs e)
+		private void ctlHint_Load(object sender, System.EventArgs e)
 		{
 			
 		}

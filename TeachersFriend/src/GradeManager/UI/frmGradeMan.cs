@@ -459,7 +459,7 @@ namespace TeachersFriend.GradeManager.UI
 			this.MinimumSize = new System.Drawing.Size(630, 400);
 			this.Name = "frmGradeMan";
 			this.Text = "GradeMan";
-			this.Load += new System.EventHandler(this.GradeMan_Load);
+			this.Load += new System.EventHandler(this.frmGradeMan_Load);
 			this.panNavigator.ResumeLayout(false);
 			this.panNavBottom.ResumeLayout(false);
 			this.panRight.ResumeLayout(false);
@@ -468,7 +468,7 @@ namespace TeachersFriend.GradeManager.UI
 		}
 		#endregion
 
-		private void GradeMan_Load(object sender, System.EventArgs e)
+		private void frmGradeMan_Load(object sender, System.EventArgs e)
 		{
 			// Handlers must be registered before the tree and right pane are built, since both
 			// look up handlers in m_DetailHandlerControls.

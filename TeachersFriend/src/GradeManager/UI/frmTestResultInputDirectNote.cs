@@ -27,7 +27,7 @@ namespace TeachersFriend.GradeManager.UI
 			set { m_oTestResult = value; }
 		}
 
-		private void frmNoteInput_Load(object sender, System.EventArgs e)
+		private void frmTestResultInputDirectNote_Load(object sender, System.EventArgs e)
 		{
 			lblPupil.Text = m_oTestResult.Pupil.GetDisplayText() + " - " + m_oTestResult.Test.TestTitel;
 			chkPresent.Checked = m_oTestResult.PresentForTest;
@@ -138,7 +138,7 @@ namespace TeachersFriend.GradeManager.UI
 			this.ShowInTaskbar = false;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
 			this.Text = "Note eingeben";
-			this.Load += new System.EventHandler(this.frmNoteInput_Load);
+			this.Load += new System.EventHandler(this.frmTestResultInputDirectNote_Load);
 			((System.ComponentModel.ISupportInitialize)(this.nudNote)).EndInit();
 			this.ResumeLayout(false);
 		}

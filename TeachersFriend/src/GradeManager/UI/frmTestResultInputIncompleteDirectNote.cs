@@ -223,14 +223,14 @@ namespace TeachersFriend.GradeManager.UI
 			this.MinimumSize = new System.Drawing.Size(568, 376);
 			this.Name = "frmTestResultInputIncompleteDirectNote";
 			this.Text = "Noteneingabe";
-			this.Load += new System.EventHandler(this.frmNoteInput_Load);
+			this.Load += new System.EventHandler(this.frmTestResultInputIncompleteDirectNote_Load);
 			this.groupBox1.ResumeLayout(false);
 			this.groupBox2.ResumeLayout(false);
 			this.ResumeLayout(false);
 
 		}
 
-		private void frmNoteInput_Load(object sender, System.EventArgs e)
+		private void frmTestResultInputIncompleteDirectNote_Load(object sender, System.EventArgs e)
 		{
 			// Controls must exist before UpdateData runs, since the grade boxes in m_txts are
 			// built here.

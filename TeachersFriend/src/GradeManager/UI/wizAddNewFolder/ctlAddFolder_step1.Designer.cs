@@ -197,7 +197,7 @@ namespace TeachersFriend.GradeManager.UI.wizAddNewFolder
 			// 
 			this.Name = "ctlAddFolder_step1";
 			this.Size = new System.Drawing.Size(464, 312);
-			this.Load += new System.EventHandler(this.ctlAddTest_step1_Load);
+			this.Load += new System.EventHandler(this.ctlAddFolder_step1_Load);
 			this.frmInfo.ResumeLayout(false);
 			((System.ComponentModel.ISupportInitialize)(this.nudFac)).EndInit();
 
@@ -207,7 +207,7 @@ namespace TeachersFriend.GradeManager.UI.wizAddNewFolder
 
 		#region private methods
 
-		private void ctlAddTest_step1_Load(object sender, System.EventArgs e)
+		private void ctlAddFolder_step1_Load(object sender, System.EventArgs e)
 		{
 			this.txtTitel.Focus();
 		}

@@ -144,7 +144,7 @@ namespace TeachersFriend.GradeManager.UI.wizAddNewPupilMultiple
 			// ctlAddPupil_ImportTMFile
 			//
 			this.Name = "ctlAddPupil_ImportTMFile";
-			this.Load += new System.EventHandler(this.ctlAddPupil_ManageProps_Load);
+			this.Load += new System.EventHandler(this.ctlAddPupil_ImportTMFile_Load);
 			this.frmInfo.ResumeLayout(false);
 
 		}
@@ -172,7 +172,7 @@ namespace TeachersFriend.GradeManager.UI.wizAddNewPupilMultiple
 			return false;
 		}
 
-		private void ctlAddPupil_ManageProps_Load(object sender, System.EventArgs e)
+		private void ctlAddPupil_ImportTMFile_Load(object sender, System.EventArgs e)
 		{
 			// Choosing a file is the first step on this page.
 			this.btnBrowse.Select();

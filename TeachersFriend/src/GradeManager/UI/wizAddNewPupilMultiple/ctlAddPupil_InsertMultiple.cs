@@ -131,7 +131,7 @@ namespace TeachersFriend.GradeManager.UI.wizAddNewPupilMultiple
 			// ctlAddPupil_InsertMultiple
 			// 
 			this.Name = "ctlAddPupil_InsertMultiple";
-			this.Load += new System.EventHandler(this.ctlAddPupil_ManageProps_Load);
+			this.Load += new System.EventHandler(this.ctlAddPupil_InsertMultiple_Load);
 			this.frmInfo.ResumeLayout(false);
 
 		}
@@ -173,7 +173,7 @@ namespace TeachersFriend.GradeManager.UI.wizAddNewPupilMultiple
             return true;
         }
 
-        private void ctlAddPupil_ManageProps_Load(object sender, System.EventArgs e)
+        private void ctlAddPupil_InsertMultiple_Load(object sender, System.EventArgs e)
         {
 
         }

@@ -101,7 +101,7 @@ namespace TeachersFriend.GradeManager.UI.wizAddNewPupilMultiple
             // ctlAddPupil_InsertMultipleResult
             // 
             this.Name = "ctlAddPupil_InsertMultipleResult";
-            this.Load += new System.EventHandler(this.ctlAddPupil_ManageProps_Load);
+            this.Load += new System.EventHandler(this.ctlAddPupil_InsertMultipleResult_Load);
             this.frmInfo.ResumeLayout(false);
 
         }
@@ -177,7 +177,7 @@ namespace TeachersFriend.GradeManager.UI.wizAddNewPupilMultiple
             return true;
         }
 
-        private void ctlAddPupil_ManageProps_Load(object sender, System.EventArgs e)
+        private void ctlAddPupil_InsertMultipleResult_Load(object sender, System.EventArgs e)
         {
 
         }

@@ -163,7 +163,7 @@ namespace TeachersFriend.GradeManager.UI.wizAddNewPupilMultiple
             // ctlAddPupil_SelectMode
             // 
             this.Name = "ctlAddPupil_SelectMode";
-            this.Load += new System.EventHandler(this.ctlAddPupil_ManageProps_Load);
+            this.Load += new System.EventHandler(this.ctlAddPupil_SelectMode_Load);
             this.frmInfo.ResumeLayout(false);
 
         }
@@ -193,7 +193,7 @@ namespace TeachersFriend.GradeManager.UI.wizAddNewPupilMultiple
             return true;
         }
 
-        private void ctlAddPupil_ManageProps_Load(object sender, System.EventArgs e)
+        private void ctlAddPupil_SelectMode_Load(object sender, System.EventArgs e)
         {
             // Hiding the direct option alone would leave a hidden radio button checked, so
             // clipboard import is checked instead.

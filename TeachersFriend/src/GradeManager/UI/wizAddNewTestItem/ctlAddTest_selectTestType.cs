@@ -194,13 +194,13 @@ namespace TeachersFriend.GradeManager.UI.wizAddNewTestItem
 			// 
 			this.Name = "ctlAddTest_selectTestType";
 			this.Size = new System.Drawing.Size(464, 312);
-			this.Load += new System.EventHandler(this.ctlAddTest_step1_Load);
+			this.Load += new System.EventHandler(this.ctlAddTest_selectTestType_Load);
 			this.frmInfo.ResumeLayout(false);
 
 		}
 		#endregion
 
-		private void ctlAddTest_step1_Load(object sender, System.EventArgs e)
+		private void ctlAddTest_selectTestType_Load(object sender, System.EventArgs e)
 		{
 		
 		}
