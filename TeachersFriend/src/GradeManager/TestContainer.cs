@@ -21,7 +21,7 @@ namespace TeachersFriend.GradeManager
 		{
 		}
 		
-		#region #### DATENKOMPONENETE 
+		#region Datenkomponente
 		public abstract string GetDisplayText();
 		#endregion
 

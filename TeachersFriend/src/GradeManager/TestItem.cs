@@ -96,13 +96,13 @@ namespace TeachersFriend.GradeManager
 
 		#endregion Properties
 
-		#region Querys
+		#region Queries
 
 		public abstract string GetTestTypeString();
 
 		#endregion Querys
 
-		#region Methodes
+		#region Methods
 
 		/// <summary>
 		/// Results are matched to pupils by position, so the saved result order must follow
@@ -147,7 +147,7 @@ namespace TeachersFriend.GradeManager
 		#endregion Statistics
 
 
-		#region ConsistenceMethodes
+		#region Consistence methods
 
 		/// <summary>
 		/// A missing Grade makes the item invalid without counting its pupils.

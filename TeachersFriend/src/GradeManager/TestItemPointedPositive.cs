@@ -42,7 +42,7 @@ namespace TeachersFriend.GradeManager
 			}
 		}
 
-		#region Exercisemanagment
+		#region Exercise management
 
 		public Exercise ExerciseGet(int iIndex)
 		{
@@ -103,7 +103,7 @@ namespace TeachersFriend.GradeManager
 
 		#endregion Exercisemanagment
 
-		#region NoteKeyManagment
+		#region Note key management
 
 		public NoteKey NoteKey
 		{

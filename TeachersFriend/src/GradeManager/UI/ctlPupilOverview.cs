@@ -78,7 +78,7 @@ namespace TeachersFriend.GradeManager.UI
 			CCtxMenuAdaptor CtxParent = new CCtxMenuAdaptor();
 			StatisticsGrade grdStatistics = new StatisticsGrade();
 			num = 0;
-			bool boPresetWarning = false;
+			bool bShowWarning = false;
 			foreach (Pupil pupil in m_Grade.Pupils)
 			{
 				num++;
@@ -113,14 +113,14 @@ namespace TeachersFriend.GradeManager.UI
 					if (xTestResult.EnteredCompletely == false)
 					{
 						pp.ImageIdx = 5; // test result not complete
-						boPresetWarning = true;
+						bShowWarning = true;
 					}
 				} // forall results
 			} // for all pupils
 
 			// The hint appears only when some pupil has an incomplete result, and it is hidden
 			// again once none do on the next refresh.
-			this.ctlHint.Visible = boPresetWarning;
+			this.ctlHint.Visible = bShowWarning;
 			// The class average comes from every pupil's statistics, including pupils with
 			// outstanding results, so it can differ from the test overview.
 			this.txtNoteAverage.Text = grdStatistics.AverageNote.GetAverageNoteString();

@@ -123,7 +123,7 @@ namespace TeachersFriend.GradeManager.UI.wizAddNewTestItem
 		// --------------------------------------------------
 		// --------------------------------------------------
 		// --------------------------------------------------
-		protected Label CreateLabel( int iLine, int iRow, int iRowWidth)
+		protected Label CreateLabel( int iLine, int iColumn, int iColumnSpan)
 		{
 			// Erzeugen
 			Label lb = new Label ();
@@ -132,9 +132,9 @@ namespace TeachersFriend.GradeManager.UI.wizAddNewTestItem
 
 			// Alle Parameters setzen
 			lb.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			lb.Location = GetControlPoint( iLine, iRow );
+			lb.Location = GetControlPoint( iLine, iColumn );
 			lb.Name = "lb1";
-			lb.Size = GetControlSize( iRowWidth );
+			lb.Size = GetControlSize( iColumnSpan );
 			lb.TabIndex = 0;
 			// Headers overwrite this text; for line -1 it would read "Note 0:".
 			lb.Text = "Note " + (iLine + 1).ToString() + ":";
@@ -142,9 +142,9 @@ namespace TeachersFriend.GradeManager.UI.wizAddNewTestItem
 			lb.Show() ;
 			// Anzeigen
 			return lb;
-		} // protected Label CreateLabel( int iLine, int iRow, int iRowWidth)
+		} // protected Label CreateLabel( int iLine, int iColumn, int iColumnSpan)
 
-		protected ctlBarGraf1 CreateBarGraf( int iLine, int iRow)
+		protected ctlBarGraf1 CreateBarGraf( int iLine, int iColumn)
 		{
 			// Erzeugen
 			ctlBarGraf1 bg = new ctlBarGraf1 ();
@@ -152,15 +152,15 @@ namespace TeachersFriend.GradeManager.UI.wizAddNewTestItem
 			this.frmInfo.Controls.Add(bg);
 
 			// Alle Parameters setzen
-			bg.Location = GetControlPoint( iLine, iRow );
+			bg.Location = GetControlPoint( iLine, iColumn );
 			bg.Name = "bg1";
 			bg.Size = GetControlSize( 2 );
 			// Anzeigen
 			bg.Show() ;
 			return bg;
-		} // protected ctlBarGraf1 CreateBarGraf( int iLine, int iRow)
+		} // protected ctlBarGraf1 CreateBarGraf( int iLine, int iColumn)
 
-		protected TextBox CreateTextBox( int iLine, int iRow)
+		protected TextBox CreateTextBox( int iLine, int iColumn)
 		{
 			// Erzeugen
 			TextBox tb = new TextBox ();
@@ -168,7 +168,7 @@ namespace TeachersFriend.GradeManager.UI.wizAddNewTestItem
 			this.frmInfo.Controls.Add(tb);
 
 			// Alle Parameters setzen
-			tb.Location = GetControlPoint( iLine, iRow );
+			tb.Location = GetControlPoint( iLine, iColumn );
 			tb.Name = "tb1";
 			// Upper bounds are derived from the next better grade's lower bound, so the user never
 			// types into them.
@@ -184,9 +184,9 @@ namespace TeachersFriend.GradeManager.UI.wizAddNewTestItem
 			// Anzeigen
 			tb.Show() ;
 			return tb;
-		} // protected TextBox CreateTextBox( int iLine, int iRow)
+		} // protected TextBox CreateTextBox( int iLine, int iColumn)
 
-		protected NumericUpDown CreateNumericUpDown( int iLine, int iRow)
+		protected NumericUpDown CreateNumericUpDown( int iLine, int iColumn)
 		{
 			// Erzeugen
 			NumericUpDown nud = new NumericUpDown ();
@@ -194,7 +194,7 @@ namespace TeachersFriend.GradeManager.UI.wizAddNewTestItem
 			this.frmInfo.Controls.Add(nud);
 
 			// Alle Parameters setzen
-			nud.Location = GetControlPoint( iLine, iRow );
+			nud.Location = GetControlPoint( iLine, iColumn );
 			nud.Name = "nud1";
 			nud.Size = GetControlSize( 1 );
 			nud.TabIndex = 1 + iLine ;
@@ -209,7 +209,7 @@ namespace TeachersFriend.GradeManager.UI.wizAddNewTestItem
 			nud.Enter += new System.EventHandler(this.nud_Enter);
 			nud.Show() ;
 			return nud;
-		} // protected NumericUpDown CreateNumericUpDown( int iLine, int iRow)
+		} // protected NumericUpDown CreateNumericUpDown( int iLine, int iColumn)
 
 		private void nud_Enter(object sender, System.EventArgs e)
 		{
@@ -218,15 +218,15 @@ namespace TeachersFriend.GradeManager.UI.wizAddNewTestItem
 			nud.Select(0, nud.Text.Length) ;
 		}
 
-		protected Point GetControlPoint( int iLine, int iRow)
+		protected Point GetControlPoint( int iLine, int iColumn)
 		{
 			// Example: line 2, column 3 gives (50 + 150, 48 + 40) = (200, 88).
-			return new Point( m_ictlLeft + (iRow * m_ictlWidth), m_ictlTop + (iLine * m_ictlHeight) ) ;		
-		} // protected Point GetControlPoint( int iLine, int iRow)
+			return new Point( m_ictlLeft + (iColumn * m_ictlWidth), m_ictlTop + (iLine * m_ictlHeight) ) ;		
+		} // protected Point GetControlPoint( int iLine, int iColumn)
 
-		protected Size GetControlSize(int iRowSpan)
+		protected Size GetControlSize(int iColumnSpan)
 		{
-			return new Size( m_ictlWidth * iRowSpan, m_ictlHeight );
+			return new Size( m_ictlWidth * iColumnSpan, m_ictlHeight );
 		}
 
 		protected void ConfigureNumericUpDowns()

@@ -35,7 +35,7 @@ namespace TeachersFriend.GradeManager.UI.wizAddNewFolder
 			this.m_tc = tc;
 		}
 
-		#region overridden methodss
+		#region overridden methods
 		/// <summary>
 		/// Carries the data from the UI to the model
 		/// </summary>
