@@ -166,12 +166,11 @@ namespace TeachersFriend.Controls.wizPrintBias
             // This must be set before the Point2RealFrontSidePoint calls, so they work with the
             // page settings of this print job.
             m_PrintBias.PageSettings = ev.PageSettings;
-            Rectangle r;
-            r = new Rectangle();
-            r.Location = new Point ( m_PrintBias.Point2RealFrontSidePoint(20),m_PrintBias.Point2RealFrontSidePointTop(20));
-            // Subtracting 40 leaves a 20 mm gap on the far sides too: with a 210 mm width, the
-            // frame is 170 mm wide and ends at 190 mm.
-            r.Size     = new Size (nWidth - 40,nHeight - 40);
+            Rectangle r = new Rectangle();
+            r.Location = new Point ( m_PrintBias.Point2RealFrontSidePoint(ctl_wizPrintBiasEnter.FrameDistanceMM),m_PrintBias.Point2RealFrontSidePointTop(ctl_wizPrintBiasEnter.FrameDistanceMM));
+            // Subtracting twice the distance leaves a 20 mm gap on the far sides too: with a 210 mm
+            // width, the frame is 170 mm wide and ends at 190 mm.
+            r.Size     = new Size (nWidth - 2*ctl_wizPrintBiasEnter.FrameDistanceMM,nHeight - 2*ctl_wizPrintBiasEnter.FrameDistanceMM);
             ev.Graphics.DrawRectangle(p,r);
             Font drawFont = new Font("Arial",18.0f);
             StringFormat sf = new StringFormat();
@@ -364,12 +363,11 @@ namespace TeachersFriend.Controls.wizPrintBias
             int   nRight  = PrintBias.HundredthsOfInch2MM(ev.PageBounds.Right);
             int   nleft   = PrintBias.HundredthsOfInch2MM(ev.PageBounds.Left);
             Pen   p       = new Pen(Color.Black, 0.5f);
-            Rectangle r;
-            r = new Rectangle();
+            Rectangle r = new Rectangle();
             // Using a fixed origin here is what makes the measured distance minus 20 mm equal to
             // the printer's offset.
-            r.Location = new Point (20,20);
-            r.Size     = new Size (nWidth - 40,nHeight - 40);
+            r.Location = new Point (ctl_wizPrintBiasEnter.FrameDistanceMM,ctl_wizPrintBiasEnter.FrameDistanceMM);
+            r.Size     = new Size (nWidth - 2*ctl_wizPrintBiasEnter.FrameDistanceMM,nHeight - 2*ctl_wizPrintBiasEnter.FrameDistanceMM);
             ev.Graphics.DrawRectangle(p,r);
             Font drawFont = new Font("Arial",18.0f);
             StringFormat sf = new StringFormat();

@@ -11,7 +11,7 @@ namespace TeachersFriend.Controls.wizPrintBias
 	/// </summary>
 	public class ctl_wizPrintBiasEnter : ctl_wizBasePage
 	{
-		private const int FrameDistanceMM = 20;
+		internal const int FrameDistanceMM = 20;
 		protected PrintBias m_PrintBias;
 		private System.Windows.Forms.Label lblInfo;
 		private System.Windows.Forms.Label lblLeft;
