@@ -398,26 +398,26 @@ namespace TeachersFriend.WCardManager
 
             
             // Extra große Ränder wg Bias     
-            PrintBias oPrintBiassed = new PrintBias(m_oPrintBias);
+            PrintBias oPrintBiased = new PrintBias(m_oPrintBias);
            
             // The setter needs a PageSettings with a PaperSize, and it must be set before any
             // width or point method, which read it for orientation.
-            oPrintBiassed.PageSettings = this.DefaultPageSettings;
+            oPrintBiased.PageSettings = this.DefaultPageSettings;
 
             // An extra 15 mm is added on top of the stored left and right offsets for every page.
-            oPrintBiassed.AddBiasLeft(15);
-            oPrintBiassed.AddBiasRight(15);
+            oPrintBiased.AddBiasLeft(15);
+            oPrintBiased.AddBiasRight(15);
 
 
             // Koordinaten (mit Margin schon mal schwarzer Pfeffer
 
             // gedreht IM Querformat
-            int iXDeltaAmCardCount = oPrintBiassed.UserDrawingWidthMM / m_oCardSize.Width;
+            int iCardCountHorizontal = oPrintBiased.UserDrawingWidthMM / m_oCardSize.Width;
             // Integer division drops partial cards: 190 mm usable width with 60 mm cards gives 3
             // columns.
-            int iYDeltaAmCardCount = oPrintBiassed.UserDrawingHeightMM / m_oCardSize.Height;
+            int iCardCountVertical = oPrintBiased.UserDrawingHeightMM / m_oCardSize.Height;
 
-            int iCardCounterHoriznotal = 0;
+            int iCardCounterHorizontal = 0;
             int iCardCounterVertical = 0;
 
 
@@ -431,22 +431,19 @@ namespace TeachersFriend.WCardManager
             int iWordCount = m_oItems2Print.m_lstWordCards.Count;
             // Fills row by row, left to right, and stops as soon as all cards are placed;
             // m_iCurrentItem carries over between pages.
-            for (iCardCounterVertical = 0; iCardCounterVertical < iYDeltaAmCardCount && (this.m_iCurrentItem < iWordCount); iCardCounterVertical++)
+            for (iCardCounterVertical = 0; iCardCounterVertical < iCardCountVertical && (this.m_iCurrentItem < iWordCount); iCardCounterVertical++)
             {
-                for (iCardCounterHoriznotal = 0; iCardCounterHoriznotal < (iXDeltaAmCardCount) && (this.m_iCurrentItem < iWordCount); iCardCounterHoriznotal++)
+                for (iCardCounterHorizontal = 0; iCardCounterHorizontal < (iCardCountHorizontal) && (this.m_iCurrentItem < iWordCount); iCardCounterHorizontal++)
                 {
                     // einfach absolut in 190 oder 200 gemessen
 
                     // Virtuelle...???
-                    int iVirtualX = iCardCounterHoriznotal * this.m_oCardSize.Width;
+                    int iVirtualX = iCardCounterHorizontal * this.m_oCardSize.Width;
                     int iVirtualY = iCardCounterVertical * this.m_oCardSize.Height;
 
                     // reale im Papier...
 
                     // Vorderseite und Rückseite
-                    bool bPrintRechtsBildFrontside = m_bFrontSidePrinting;
-
-                   
                     
                     // Addieren von Margin und Bias
                     // Bei Documentproperties ist es anders
@@ -457,10 +454,10 @@ namespace TeachersFriend.WCardManager
                     int iDeltaX = 0;
                     // Back sides pass the card's right edge so the mirrored position gives the
                     // card's left edge.
-                    if (bPrintRechtsBildFrontside)
-                        iDeltaX = oPrintBiassed.Point2RealFrontSidePoint(iVirtualX);
+                    if (m_bFrontSidePrinting)
+                        iDeltaX = oPrintBiased.Point2RealFrontSidePoint(iVirtualX);
                     else
-                        iDeltaX = oPrintBiassed.Point2RealBackSidePoint(iVirtualX + this.m_oCardSize.Width);
+                        iDeltaX = oPrintBiased.Point2RealBackSidePoint(iVirtualX + this.m_oCardSize.Width);
 
                     // Vertical position uses no offset, so top and bottom margins do not shift
                     // rows.
@@ -492,10 +489,10 @@ namespace TeachersFriend.WCardManager
 
                     // The folder must hold WCardItem objects; a different type in the list throws
                     // here.
-                    WCardItem oSideTobePrinted = (WCardItem)m_oItems2Print.m_lstWordCards[this.m_iCurrentItem];
-                    string sText2Pint = (m_bFrontSidePrinting) ? oSideTobePrinted.FrontSideText : oSideTobePrinted.BackSideText;
+                    WCardItem oCard2Print = (WCardItem)m_oItems2Print.m_lstWordCards[this.m_iCurrentItem];
+                    string sText2Print = (m_bFrontSidePrinting) ? oCard2Print.FrontSideText : oCard2Print.BackSideText;
 
-                    PrintBias.DrawStringMM(this, e.Graphics, sText2Pint, printFont, rectZentriert, sfZentrierterText);
+                    PrintBias.DrawStringMM(this, e.Graphics, sText2Print, printFont, rectZentriert, sfZentrierterText);
                     m_iCurrentItem++;
 
                 }
