@@ -209,8 +209,7 @@ namespace GenericsLib
 		/// </summary>
 		private void tvw_DoubleClick(object sender, System.EventArgs e)
 		{
-			TreeNode tn;
-			tn = tvw.SelectedNode;
+			TreeNode tn = tvw.SelectedNode;
 			if( tn == null )
 				return;
 			if(tn.Tag is GenericBase)
@@ -223,9 +222,8 @@ namespace GenericsLib
 
 		private void tvw_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
-			TreeNode tn;
 			// The node under the pointer: the selection changes only after mouse-down.
-			tn = tvw.GetNodeAt(e.X, e.Y);
+			TreeNode tn = tvw.GetNodeAt(e.X, e.Y);
 			if( tn == null )
 				return;
 			GenericBase genBase = (GenericBase)tn.Tag;
@@ -254,8 +252,7 @@ namespace GenericsLib
 
 		private void tvw_BeforeLabelEdit(object sender, System.Windows.Forms.NodeLabelEditEventArgs e)
 		{
-			TreeNode tn;
-			tn = e.Node;
+			TreeNode tn = e.Node;
 			if( tn == null )
 				return;
 			if(tn.Tag is GenericBase)
@@ -267,8 +264,7 @@ namespace GenericsLib
 		}
 		private void tvw_AfterLabelEdit(object sender, System.Windows.Forms.NodeLabelEditEventArgs e)
 		{
-			TreeNode tn;
-			tn = e.Node;
+			TreeNode tn = e.Node;
 			if( tn == null )
 				return;
 			if(tn.Tag is GenericBase)
