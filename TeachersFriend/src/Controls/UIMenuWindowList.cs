@@ -40,8 +40,7 @@ namespace TeachersFriend.Controls
 			Form child = FrameForm.ActiveMdiChild;
 			foreach (Form f in FrameForm.MdiChildren)
 			{
-				CommandBarCheckBox m;
-				m = new CommandBarCheckBox(((Control )f).Text );
+				CommandBarCheckBox m = new CommandBarCheckBox(f.Text);
 				// Each entry gets a new handler, but the items are removed before the next
 				// rebuild, so handlers do not pile up on one item.
 				m.Click +=new EventHandler(cmdWindow_Click);

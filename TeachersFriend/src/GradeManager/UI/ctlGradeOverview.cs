@@ -56,8 +56,7 @@ namespace TeachersFriend.GradeManager.UI
         /// </summary>
         protected void InitColumns()
         {
-            CAdaptor adaptHeaders;
-            adaptHeaders = new CAdaptor();
+            CAdaptor adaptHeaders = new CAdaptor();
 
             adaptHeaders.SubItemAdd(ListViewWidth.GenericCatAdapt);
             adaptHeaders.SubItemAdd(ListViewWidth.GenericCountAdapt);

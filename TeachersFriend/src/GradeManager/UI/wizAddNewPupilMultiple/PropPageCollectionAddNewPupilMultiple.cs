@@ -28,8 +28,7 @@ namespace TeachersFriend.GradeManager.UI.wizAddNewPupilMultiple
         public PropPageCollectionAddNewPupilMultiple(Grade g)
         {
             m_Grade = g;
-            ctlAddPupil_InsertMultiple pp;
-            pp = new ctlAddPupil_InsertMultiple(this);
+            ctlAddPupil_InsertMultiple pp = new ctlAddPupil_InsertMultiple(this);
             this.PropPageAdd(pp);
 
             // offenenen Frame für Schülerabfrage for Import hinzufügen (resultpage)
