@@ -10,13 +10,13 @@ namespace TeachersFriend.GradeManager
 		{
 		}
 
-		protected Pupil m_pup;
+		protected Pupil m_oPupil;
 
 		protected decimal m_NoteSum=0;
 
 		public Pupil Pupil
 		{
-			get {return m_pup;}
+			get {return m_oPupil;}
 		}
 
 		public event AddTestResultEventHandler OnAddTestResultEvent;
@@ -70,7 +70,7 @@ namespace TeachersFriend.GradeManager
 			}
 			// The pupil is stored only after the loop, so handlers called during it see the pupil
 			// from before.
-			m_pup = p;
+			m_oPupil = p;
 		}
 	}
 }

@@ -272,20 +272,20 @@ namespace TeachersFriend.Controls.wizStartup
     }
     public class PropPageCollectionWizStartup : PropertyCollection
     {
-        protected RecentFileList m_rfl;
+        protected RecentFileList m_oRecentFiles;
 
         public  RecentFileList RecentFileList
         {
             get
             {
-                return m_rfl;
+                return m_oRecentFiles;
             }
         }
 
         public eStartupEnum eDoWhat;
         public string FileName;
 
-        private ctl_wizStartup m_ws2;
+        private ctl_wizStartup m_oStartupPage;
 
         protected override string GetWizzardHeaderString()
         {
@@ -294,9 +294,9 @@ namespace TeachersFriend.Controls.wizStartup
 		
         public PropPageCollectionWizStartup(RecentFileList rfl)
         {
-            m_rfl = rfl;
-            m_ws2 = new ctl_wizStartup(m_rfl);
-            PropPageAdd (m_ws2);
+            m_oRecentFiles = rfl;
+            m_oStartupPage = new ctl_wizStartup(m_oRecentFiles);
+            PropPageAdd (m_oStartupPage);
 		}
 
         /// <summary>
@@ -304,8 +304,8 @@ namespace TeachersFriend.Controls.wizStartup
         /// </summary>
         public override void FinalValidate(FinalValidateEventArgs fvea)
         {
-            eDoWhat   = m_ws2.eDoWhat;
-            FileName  = m_ws2.File2Load;
+            eDoWhat   = m_oStartupPage.eDoWhat;
+            FileName  = m_oStartupPage.File2Load;
             fvea.FinalValid = true;
         }
     }

@@ -57,7 +57,7 @@ namespace TeachersFriend.GradeManager.UI
 		protected Grade m_oGrade  = new Grade();
 		protected ctlTestIO m_ctlTestIOHandler  = new ctlTestIO();
 		protected ctlPupilTestResults m_ctlPupilTestResults  = new ctlPupilTestResults();
-		protected ctlTestCollection m_ctlTestCollecion  = new ctlTestCollection();
+		protected ctlTestCollection m_ctlTestCollection  = new ctlTestCollection();
 		protected ctlPupilOverview m_ctlPupilOverview  = new ctlPupilOverview();
 		protected ctlGradeOverview m_ctlGradeOverview  = new ctlGradeOverview();
 		#endregion
@@ -506,7 +506,7 @@ namespace TeachersFriend.GradeManager.UI
 			
 			DynamicUIAdaptor oTestRootAda = new DynamicUIAdaptor();
 			oTestRootAda.DisplayText = "Prüfungen";
-			oTestRootAda.DetailsLinkObject = m_ctlTestCollecion;
+			oTestRootAda.DetailsLinkObject = m_ctlTestCollection;
 			oTestRootAda.WrappedObject = m_oGrade;
 			oTestRootAda.ImageIdx = 8;
 			// Both the tests root and the pupils root wrap m_oGrade and share the class context
@@ -840,7 +840,7 @@ namespace TeachersFriend.GradeManager.UI
 		{
 			RightPaneHandlerRegisterControl(m_ctlTestIOHandler);
 			RightPaneHandlerRegisterControl(m_ctlPupilTestResults);
-			RightPaneHandlerRegisterControl(m_ctlTestCollecion);
+			RightPaneHandlerRegisterControl(m_ctlTestCollection);
 			RightPaneHandlerRegisterControl(m_ctlPupilOverview);
 			RightPaneHandlerRegisterControl(m_ctlGradeOverview);
 
@@ -1157,7 +1157,7 @@ namespace TeachersFriend.GradeManager.UI
 					oSubContAda.DisplayText = cont2Dump.Titel;
 					oSubContAda.WrappedObject = cont2Dump;
 					oSubContAda.ImageIdx = (cont2Dump.EnteredCompletely == true) ? 15 : 16;
-					oSubContAda.DetailsLinkObject = m_ctlTestCollecion;
+					oSubContAda.DetailsLinkObject = m_ctlTestCollection;
 					oSubContAda.CtxMenu = ctxTestCollection;
 					DumpThisContainerToTree(oSubContAda, cont2Dump, bDumpSubContainers, bDumpTestItems);		
 

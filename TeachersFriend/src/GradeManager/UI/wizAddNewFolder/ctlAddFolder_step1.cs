@@ -17,7 +17,7 @@ namespace TeachersFriend.GradeManager.UI.wizAddNewFolder
 		private NumericUpDown nudFac;
 		private Label label4;
 		private Label label5;
-		protected TestContainer m_tc;
+		protected TestContainer m_oTestContainer;
 		/// <summary> 
 		/// Required designer variable.
 		/// </summary>
@@ -32,7 +32,7 @@ namespace TeachersFriend.GradeManager.UI.wizAddNewFolder
 		public ctlAddFolder_step1(TestContainer tc)
 		{
 			InitializeComponent();
-			this.m_tc = tc;
+			this.m_oTestContainer = tc;
 		}
 
 		#region overridden methods
@@ -43,15 +43,15 @@ namespace TeachersFriend.GradeManager.UI.wizAddNewFolder
 		{
 			if ( !bSaveAndValidate)
 			{
-				this.txtDesc.Text = m_tc.Description;
-				this.txtTitel.Text = m_tc.Titel;
-				this.nudFac.Value = m_tc.ParentFactor;
+				this.txtDesc.Text = m_oTestContainer.Description;
+				this.txtTitel.Text = m_oTestContainer.Titel;
+				this.nudFac.Value = m_oTestContainer.ParentFactor;
 			}
 			else
 			{
-				m_tc.Description = this.txtDesc.Text;
-				m_tc.Titel = this.txtTitel.Text;
-				m_tc.ParentFactor = this.nudFac.Value;
+				m_oTestContainer.Description = this.txtDesc.Text;
+				m_oTestContainer.Titel = this.txtTitel.Text;
+				m_oTestContainer.ParentFactor = this.nudFac.Value;
 			}
 		}
 

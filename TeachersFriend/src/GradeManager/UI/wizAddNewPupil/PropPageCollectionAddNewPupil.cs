@@ -6,7 +6,7 @@ namespace TeachersFriend.GradeManager.UI.wizAddNewPupil
 {
 	public class PropPageCollectionAddNewPupil : PropertyCollection
 	{
-		protected Pupil m_op;
+		protected Pupil m_oPupil;
 		protected Grade m_oGrade;
 		protected ctlAddPupil_ManageProps m_oPropPage = null;
 
@@ -14,11 +14,11 @@ namespace TeachersFriend.GradeManager.UI.wizAddNewPupil
 			: base ()
 		{
 			m_oGrade = g;
-			m_op = p;
+			m_oPupil = p;
 
 			string strWelComeText = "Dieser Assistent unterstützt Sie beim Anlegen der Daten für einen neuen Schüler.\r\n\r\n- Ihre Angaben können später verändert werden.\r\n";
 			SetWelcomeInfo("Neuen Schüler anlegen.", strWelComeText);
-			m_oPropPage = new ctlAddPupil_ManageProps(m_op);
+			m_oPropPage = new ctlAddPupil_ManageProps(m_oPupil);
 			this.PropPageAdd(m_oPropPage);
 		}
 
@@ -43,14 +43,14 @@ namespace TeachersFriend.GradeManager.UI.wizAddNewPupil
 				{
 					// Per the error text below, this throws when the first/last name pair already
 					// exists in the class.
-					m_oGrade.PupilAdd(m_op);
+					m_oGrade.PupilAdd(m_oPupil);
 
 					//Wenn noch weitere erstellt werden sollen, neue Instanz der anzuzeigenden Property
 					//zuweisen...
 					if(m_oPropPage.chkCreateMore.Checked)
 					{
-						m_op = new Pupil();
-						m_oPropPage.Pupil = m_op;
+						m_oPupil = new Pupil();
+						m_oPropPage.Pupil = m_oPupil;
 						m_oPropPage.UpdateUIData(false);
 						fvea.FinalValid = false;
 						fvea.InformUser = false;

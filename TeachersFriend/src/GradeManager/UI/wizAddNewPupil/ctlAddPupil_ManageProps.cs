@@ -19,7 +19,7 @@ namespace TeachersFriend.GradeManager.UI.wizAddNewPupil
 		private System.Windows.Forms.Label label3;
 		private System.Windows.Forms.DateTimePicker dtBirthday;
 		public System.Windows.Forms.CheckBox chkCreateMore;
-		protected Pupil m_p;
+		protected Pupil m_oPupil;
 
 		private System.ComponentModel.IContainer components = null;
 
@@ -33,11 +33,11 @@ namespace TeachersFriend.GradeManager.UI.wizAddNewPupil
 		{
 			get
 			{
-				return m_p;
+				return m_oPupil;
 			}
 			set
 			{
-				m_p = value;
+				m_oPupil = value;
 			}
 		}
 
@@ -47,7 +47,7 @@ namespace TeachersFriend.GradeManager.UI.wizAddNewPupil
 		{
 			InitializeComponent();
 
-			m_p = p;
+			m_oPupil = p;
 		}
 
 		/// <summary>
@@ -168,15 +168,15 @@ namespace TeachersFriend.GradeManager.UI.wizAddNewPupil
 		{
 			if(bSaveAndValidate)
 			{
-				m_p.Birthday = dtBirthday.Value;
-				m_p.FirstName = txtFirstName.Text;
-				m_p.LastName = txtLastName.Text;
+				m_oPupil.Birthday = dtBirthday.Value;
+				m_oPupil.FirstName = txtFirstName.Text;
+				m_oPupil.LastName = txtLastName.Text;
 			}
 			else
 			{
-				dtBirthday.Value = m_p.Birthday;
-				txtFirstName.Text = m_p.FirstName;
-				txtLastName.Text = m_p.LastName;
+				dtBirthday.Value = m_oPupil.Birthday;
+				txtFirstName.Text = m_oPupil.FirstName;
+				txtLastName.Text = m_oPupil.LastName;
 			}
 		}
 		#endregion override members
