@@ -10,18 +10,18 @@ namespace GenericsLib
 	/// </summary>
 	public class ctlGenericPropertyPage : System.Windows.Forms.UserControl
 	{
-		private GenericBase m_gb;
+		private GenericBase m_oBaseObject;
 		public GenericBase BaseObject
 		{
 			get
 			{
-				return m_gb;
+				return m_oBaseObject;
 			}
 			// Setting the object redraws the list at once; later changes to its attributes show
 			// only after UpdateView is called.
 			set
 			{
-				m_gb=value;
+				m_oBaseObject=value;
 				UpdateView();
 			}
 		}
@@ -112,13 +112,13 @@ namespace GenericsLib
 		{
 			// Clears first, so a null object leaves an empty list rather than stale rows.
 			lvwDetails.Items.Clear();
-			if( m_gb == null )
+			if( m_oBaseObject == null )
 				return;
 			// One row per attribute in list order, with the name in the first column and the value
 			// in the second.
-			for(int i=0;i < m_gb.AttributeCount(); i++)
+			for(int i=0;i < m_oBaseObject.AttributeCount(); i++)
 			{
-				GenAttrib ga = m_gb.AttributeGet(i);
+				GenAttrib ga = m_oBaseObject.AttributeGet(i);
 				ListViewItem lvw = new ListViewItem();
 				lvw.Text = ga.Name;
 				lvw.SubItems.Add(ga.Value);
