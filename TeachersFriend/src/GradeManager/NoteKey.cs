@@ -44,8 +44,8 @@ namespace TeachersFriend.GradeManager
 			int iZeroCntr=0;
 			for(int i=0; i<5; i++)
 			{
-				ns6 = NoteStepGet(i);
-				if (ns6.FromPoints == 0)
+				NoteStep ns = NoteStepGet(i);
+				if (ns.FromPoints == 0)
 				{
 					iZeroCntr++;
 					ri.AddInfo("Null-Step within notekey found: " + i.ToString(),
@@ -106,7 +106,7 @@ namespace TeachersFriend.GradeManager
 		public void GenerateLinearNoteKey(TestItemPointedPositive ti)
 		{
 			// NoteStepGet expects six steps to exist already; this method only rewrites them.
-			decimal dPtsPerNote = ti.PointsMax / (decimal)6;
+			decimal dPtsPerNote = ti.PointsMax / 6;
 			this.Description = "Linearer Notenschlüssel";
 			decimal dLastPoints = ti.PointsMax;
 			for(int i=0; i<6; i++)
@@ -115,12 +115,12 @@ namespace TeachersFriend.GradeManager
 				decimal dFrom = AnyValue2ValidPointStep(ti, ti.PointsMax - dPtsPerNote * (i + 1));
 				ns.ToPoints = dLastPoints;
 
-				if (dFrom < (decimal)0)
-					dFrom = (decimal)0;
+				if (dFrom < 0)
+					dFrom = 0;
 
 				ns.FromPoints = dFrom;
 				dLastPoints = dFrom - ti.PointStep;
-				if (dLastPoints < (decimal)0)
+				if (dLastPoints < 0)
 					dLastPoints = 0;
 			}
 

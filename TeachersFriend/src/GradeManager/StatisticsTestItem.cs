@@ -21,9 +21,9 @@ namespace TeachersFriend.GradeManager
 
 
 		protected AverageNote m_oAverageNote = new AverageNote();
-		protected decimal m_dMinimalReachedPoints = (decimal)0;
-		protected decimal m_dMaximalReachedPoints = (decimal)0;
-		protected decimal m_dAveragePtsPerCent = (decimal)0;
+		protected decimal m_dMinimalReachedPoints = 0;
+		protected decimal m_dMaximalReachedPoints = 0;
+		protected decimal m_dAveragePtsPerCent = 0;
 		protected int m_iPresentPupilCount=0;
 		protected int m_iUnPresentPupilCount=0;
 		
@@ -53,8 +53,8 @@ namespace TeachersFriend.GradeManager
 
 		protected void FillIt()
 		{
-			m_dMaximalReachedPoints = (decimal)0;
-			m_dMinimalReachedPoints = (decimal)0;
+			m_dMaximalReachedPoints = 0;
+			m_dMinimalReachedPoints = 0;
 			// Absent results count toward the total but not the present count; the average comes
 			// from the test itself.
 			foreach(TestResult tr in m_ti.TestResults)
