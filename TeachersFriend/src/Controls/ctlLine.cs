@@ -71,7 +71,7 @@ namespace TeachersFriend.Controls
 		private void ctlLine_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
 		{
 			// The line is drawn at y = 0 across the full control width, using ForeColor.
-			using (Pen p = new Pen(this.ForeColor,(float)m_iLineWidth))
+			using (Pen p = new Pen(this.ForeColor,m_iLineWidth))
 				e.Graphics.DrawLine(p,0,0,this.Width,0);
 		}
 	}
