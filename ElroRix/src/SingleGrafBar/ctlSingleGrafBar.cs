@@ -192,13 +192,13 @@ namespace ElroRix.SingleGrafBar
             {
                 return;
             }
-            Rectangle recCanvas = GetBarClientRec();
+            Rectangle recBarArea = GetBarClientRec();
             Rectangle rectBar = new Rectangle();
             if (this.CtlOrientation == eCtlOrientation.eVertical)
             {
-                rectBar.X = recCanvas.X;
-                rectBar.Width = recCanvas.Width;
-                decimal dHeight = recCanvas.Height;
+                rectBar.X = recBarArea.X;
+                rectBar.Width = recBarArea.Width;
+                decimal dHeight = recBarArea.Height;
                 // Scales the value to pixels: a 40 px canvas, max 100 and value 25 give 10 px.
                 // Dividing before multiplying keeps the decimal fraction until the int cast
                 // truncates it.
@@ -206,14 +206,14 @@ namespace ElroRix.SingleGrafBar
                 rectBar.Height = (int)dHeight;
                 // Pushes the top edge down so the bar grows upward from the bottom: with Y 0,
                 // height 40 and bar 10, Y becomes 30.
-                rectBar.Y = recCanvas.Y + (recCanvas.Height - rectBar.Height);
+                rectBar.Y = recBarArea.Y + (recBarArea.Height - rectBar.Height);
             }
             else
             {
-                rectBar.X = recCanvas.X;
-                rectBar.Y = recCanvas.Y;
-                rectBar.Height = recCanvas.Height;
-                Decimal dWidth = recCanvas.Width;
+                rectBar.X = recBarArea.X;
+                rectBar.Y = recBarArea.Y;
+                rectBar.Height = recBarArea.Height;
+                Decimal dWidth = recBarArea.Width;
                 // For example, a 200 px width, max 100 and value 60 give a 120 px bar growing
                 // right from the left edge.
                 dWidth = dWidth / this.CanvasValueMax * this.BarValueHigher;
